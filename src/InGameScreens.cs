@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Tactic is 0 and therefore the default screen.
+/// </summary>
+public enum InGameScreens {
+	Tactic,
+	Game
+}
