@@ -8,7 +8,7 @@ public class ActivateTacticInterface : MonoBehaviour {
 	void Update () 
 	{
 		// Checked every frame, so controls appear only while no in-game screen is open.
-		if(GamePlayManager.InGameScreen == GamePlayManager.InGameScreenType.None)
+		if(GamePlayManager.InGameScreen == InGameScreens.Tactic)
 		{
 			options.SetActive(true);
 			weaponSelected.SetActive(true);

@@ -33,7 +33,7 @@ public class Dog1Behaviour : EnemyBehavoiur {
 	
 		 
 		//Cuando se pausa el juego
-		if (GamePlayManager.InGameScreen == GamePlayManager.GameScreen.Ingame) 
+		if (GamePlayManager.InGameScreen == InGameScreens.Tactic) 
 			{
 				EnemyStateToAnimation = EnemyStateToAnimation.Combat;
 				return;

@@ -42,7 +42,7 @@ public class Dog2Behaviour : EnemyBehavoiur {
 	
 		 
 		//Cuando se pausa el juego
-		if (GamePlayManager.InGameScreen == GamePlayManager.GameScreen.Ingame) 
+		if (GamePlayManager.InGameScreen == InGameScreens.Tactic) 
 			{
 				EnemyStateToAnimation = EnemyStateToAnimation.Combat;
 				return;

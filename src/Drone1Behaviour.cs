@@ -9,7 +9,7 @@ public class Drone1Behaviour : EnemyBehavoiur {
 
 	void Update () 
 	{
-		if (GamePlayManager.InGameScreen == GamePlayManager.GameScreen.Ingame) 
+		if (GamePlayManager.InGameScreen == InGameScreens.Tactic) 
 		{			
 			EnemyStateToAnimation = EnemyStateToAnimation.Combat;
 			return;

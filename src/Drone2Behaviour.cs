@@ -35,7 +35,7 @@ public class Drone2Behaviour : EnemyBehavoiur
 			BattleAgent.OnBattleExit();
 			return;
 		}
-		else if(GamePlayManager.InGameScreen == GameScreen.Tutorial)
+		else if(GamePlayManager.InGameScreen == InGameScreens.Tactic)
 		{
 			EnemyStateToAnimation = EnemyStateToAnimation.Combat;
 			return;

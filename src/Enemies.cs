@@ -12,5 +12,6 @@ public enum Enemies {
 	HeavyThug1,
 	HeavyThug2,
 	Turret,
-	AssassinationTarget
+	AssassinationTarget,
+	AssassinThug
 }

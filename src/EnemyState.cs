@@ -9,6 +9,7 @@ public enum EnemyState {
 	Attack_2,
 	Follow,
 	PatrolRotating,
+	Dormant,
 	Die,
 	DieGarrote
 }

@@ -124,6 +124,8 @@ public class GameSetup : MonoBehaviour {
 		// load.
 		GameManager.AA.FirstPlay = false;
 		GameManager.AA.Player = player;
+		// The agent carries the whole catalogue: combat indexes Player.Weapons by weapon ID.
+		player.Weapons = weapons;
 
 		GameManager.AA.AudioOnOff = true;
 		GameManager.AA.MusicOnOff = true;

@@ -20,7 +20,7 @@ public class GenericThugBehaviour : EnemyBehavoiur
 			BattleAgent.OnBattleExit();
 			return;
 		}
-		else if(GamePlayManager.InGameScreen == GameScreen.Tutorial)
+		else if(GamePlayManager.InGameScreen == InGameScreens.Tactic)
 		{
 			EnemyStateToAnimation = EnemyStateToAnimation.Combat;
 			return;

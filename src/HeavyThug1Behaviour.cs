@@ -23,7 +23,7 @@ public class HeavyThug1Behaviour : EnemyBehavoiur
 			BattleAgent.OnBattleExit();
 			return;
 		}
-		else if(GamePlayManager.InGameScreen == GameScreen.Tutorial)
+		else if(GamePlayManager.InGameScreen == InGameScreens.Tactic)
 		{
 			EnemyStateToAnimation = EnemyStateToAnimation.Combat;
 			return;

@@ -30,7 +30,7 @@ public class HeavyThug2Behaviour : EnemyBehavoiur {
             return;
         }
         if (Health <= 0 || state == EnemyState.DieGarrote) { BattleAgent.OnBattleExit(); return; }
-        if (GamePlayManager.InGameScreen != GameScreenPhase.GameScreen) { EnemyStateToAnimation = EnemyStateToAnimation.Combat; return; }
+        if (GamePlayManager.InGameScreen != InGameScreens.Game) { EnemyStateToAnimation = EnemyStateToAnimation.Combat; return; }
         if (UnderBombeffect) { return; } //efecto de granada
 
         if (Vision.Target == null)

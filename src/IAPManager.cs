@@ -22,6 +22,10 @@ public class IAPManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		GoogleIAB.billingSupportedEvent += BillingOK; GoogleIAB.billingNotSupportedEvent += BillingError;
+		GoogleIAB.queryInventorySucceededEvent += InventorySuccess; GoogleIAB.queryInventoryFailedEvent += InventoryError;
+		GoogleIAB.purchaseSucceededEvent += PurchaseSuccess; GoogleIAB.purchaseFailedEvent += PurchaseError;
+		FacebookAndroid.dialogCompletedEvent += FacebookShareStatus;
 		FacebookAndroid.init (true);
 		UIEventListener.Get (facebookButton).onClick += FacebookShare;
 

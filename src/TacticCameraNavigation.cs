@@ -24,7 +24,7 @@ public class TacticCameraNavigation : MonoBehaviour
 
 	void Update ()
 	{
-		if(GamePlayManager.InGameScreen==GameScreen.TacticRoom)
+		if(GamePlayManager.InGameScreen==InGameScreens.Tactic)
 		{
 			if (dragGesture != Vector2.zero)
 			{
@@ -60,7 +60,7 @@ public class TacticCameraNavigation : MonoBehaviour
 
 	void OnDrag (DragGesture gesture)
 	{
-		if(GamePlayManager.InGameScreen==GameScreen.TacticRoom)
+		if(GamePlayManager.InGameScreen==InGameScreens.Tactic)
 			dragGesture = gesture.DeltaMove;
 		else
 		{

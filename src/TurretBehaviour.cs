@@ -16,7 +16,7 @@ public class TurretBehaviour : EnemyBehavoiur {
         UpdateActions();
 
         if (Health <= 0) { BattleAgent.OnBattleExit(); return; }
-        if (GamePlayManager.InGameScreen != GameScreenPhase.GameScreen) { return; }
+        if (GamePlayManager.InGameScreen != InGameScreens.Game) { return; }
 
         if (!BattleAgent.MyTurn)
         {

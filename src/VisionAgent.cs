@@ -122,7 +122,7 @@ public class VisionAgent : MonoBehaviour {
 		// contents.
 		visibleObjects.Clear ();
 
-		if (GamePlayManager.InGameScreen == GamePlayManager.GameScreen.PAUSE)
+		if (GamePlayManager.InGameScreen == InGameScreens.Tactic)
 			return;
 
 		if (target) {

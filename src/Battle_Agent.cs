@@ -1,0 +1,24 @@
+// Stand-in for the game's missing Battle_Agent (GAPS.md §4), written from its callers.
+using UnityEngine;
+
+/// <summary>
+/// Puts its object in and out of the scene's battle (BattleController) and tells whether it has the
+/// turn. Entering or leaving again is harmless, so callers may do it every frame.
+/// </summary>
+public class Battle_Agent : MonoBehaviour
+{
+	public bool MyTurn
+	{
+		get { return BattleController.HasTurn(this); }
+	}
+
+	public void OnBattleEnter()
+	{
+		BattleController.Enter(this);
+	}
+
+	public void OnBattleExit()
+	{
+		BattleController.Exit(this);
+	}
+}

@@ -1,0 +1,25 @@
+// Stand-in for the game's missing MonoSingleton<T> (GAPS.md §4), written from its callers.
+using UnityEngine;
+
+/// <summary>
+/// The one T of the scene: the instance that woke last, else the first one found.
+/// </summary>
+public class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
+{
+	static T instance;
+
+	public static T Instance
+	{
+		get
+		{
+			if (!instance)
+				instance = FindObjectOfType<T>();
+			return instance;
+		}
+	}
+
+	protected virtual void Awake()
+	{
+		instance = this as T;
+	}
+}

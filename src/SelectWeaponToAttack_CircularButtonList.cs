@@ -1,0 +1,16 @@
+// Stand-in for the game's missing SelectWeaponToAttack_CircularButtonList (GAPS.md §4), written from its callers.
+using UnityEngine;
+
+/// <summary>
+/// The weapon chosen for the agent to use on this enemy, set from the enemy's circle of weapon
+/// icons (WeaponIconClicked); -1 is none.
+/// </summary>
+public class SelectWeaponToAttack_CircularButtonList : MonoBehaviour
+{
+	public int ActualSelected = -1;
+
+	void setActualWeapon(int weaponID)
+	{
+		ActualSelected = weaponID;
+	}
+}

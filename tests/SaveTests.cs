@@ -1,0 +1,110 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>J1 (save setup at launch) and J9 (store: buy and upgrade).</summary>
+public class SaveTests : GameTest
+{
+	[Fact]
+	public void FreshLaunchBuildsAndSavesTheCatalogue ()
+	{
+		PlayGameServices.signedIn = false;
+		Launch ();
+
+		GameManager aa = GameManager.AA;
+		Assert.Equal (Enumerable.Range (0, 13), aa.Weapons.Select (w => w.ID));
+		Assert.Same (aa.Weapons [4], aa.Player.Weapons [4]);
+		Assert.Equal (14, aa.Levels.Count);
+		Assert.All (aa.Levels.Take (13), l => Assert.Contains ("GenericThug", l.EnemyValues.Keys));
+		Assert.Equal (48, aa.Achievements.Count);
+		Assert.DoesNotContain (true, aa.Achievements.Values);
+		Assert.Equal (Enumerable.Range (1, 12), aa.ObjectivesXWeapon.Keys);
+		Assert.Equal ("NULL", aa.LastLevel);
+		Assert.False (aa.FirstPlay);
+		Assert.True (aa.DialogOnOff);
+		Assert.Equal (500, aa.MagnifiCENTS);
+		Assert.Equal (0.007f, PlayerPrefs.GetFloat ("BuildVersion"));
+		Assert.NotEqual (string.Empty, PlayerPrefs.GetString ("AA"));
+		Assert.True (PlayGameServices.isSignedIn ());
+	}
+
+	[Fact]
+	public void RelaunchOfTheSameBuildLoadsTheSave ()
+	{
+		Launch ();
+		GameManager.AA.MagnifiCENTS = 123;
+		GameManager.AA.Levels [2].EnemyValues ["GenericThug"] ["HP"] = 9f;
+		DataManager.Save ();
+
+		Relaunch ();
+		Launch ();
+
+		Assert.Equal (123, GameManager.AA.MagnifiCENTS);
+		Assert.Equal (9f, GameManager.AA.Levels [2].EnemyValues ["GenericThug"] ["HP"]);
+		Assert.Same (GameManager.AA.Weapons, GameManager.AA.Player.Weapons);
+	}
+
+	[Fact]
+	public void DeleteDataAndAnotherBuildRebuild ()
+	{
+		Launch ();
+		GameManager.AA.MagnifiCENTS = 1;
+		DataManager.Save ();
+		Relaunch ();
+		Launch (deleteData: true);
+		Assert.Equal (500, GameManager.AA.MagnifiCENTS);
+
+		GameManager.AA.MagnifiCENTS = 1;
+		DataManager.Save ();
+		PlayerPrefs.SetFloat ("BuildVersion", 0.006f);
+		Relaunch ();
+		Launch ();
+		Assert.Equal (500, GameManager.AA.MagnifiCENTS);
+	}
+
+	[Fact]
+	public void BuyingPaysAndMarksTheWeaponPurchased ()
+	{
+		Launch ();
+		Weapon knife = GameManager.AA.Weapons [1];
+		GameManager.AA.MagnifiCENTS = knife.Price + 5;
+
+		knife.BuyWeapon ();
+
+		Assert.Equal (5, GameManager.AA.MagnifiCENTS);
+		Assert.Equal (WeaponState.Purchased, knife.WeaponState);
+		knife.WeaponState = WeaponState.Locked;
+		knife.BuyWeapon ();
+		Assert.Equal (WeaponState.Locked, knife.WeaponState);
+	}
+
+	[Fact]
+	public void UpgradePaysTheNextStepAndSaves ()
+	{
+		Launch ();
+		Weapon pistol = GameManager.AA.Weapons [0];
+		GameManager.AA.MagnifiCENTS = 1000 + 2500 + 5000 + 10;
+
+		pistol.ApplyUpgrade ("DanoAtaque");
+		Assert.Equal (3, pistol.WeaponSkils ["DanoAtaque"]);
+		Assert.Equal (2510 + 5000, GameManager.AA.MagnifiCENTS);
+		Assert.True (GameManager.AA.Achievements [21]);
+		Assert.False (GameManager.AA.Achievements [22]);
+
+		pistol.ApplyUpgrade ("DanoAtaque");
+		pistol.ApplyUpgrade ("DanoAtaque");
+		Assert.Equal (5, pistol.WeaponSkils ["DanoAtaque"]);
+		Assert.True (GameManager.AA.Achievements [22]);
+
+		pistol.ApplyUpgrade ("DanoAtaque");
+		pistol.ApplyUpgrade ("RangoAtaque");
+		Assert.Equal (5, pistol.WeaponSkils ["DanoAtaque"]);
+		Assert.Equal (5, pistol.WeaponSkils ["RangoAtaque"]);
+		Assert.Equal (10, GameManager.AA.MagnifiCENTS);
+
+		Relaunch ();
+		Launch ();
+		Assert.Equal (5, GameManager.AA.Weapons [0].WeaponSkils ["DanoAtaque"]);
+		Assert.Equal (10, GameManager.AA.MagnifiCENTS);
+	}
+}
