@@ -53,7 +53,7 @@ public class IAPManager : MonoBehaviour {
 	}
 
 	void HasRewardedVideo(){
-		if (Advertisement.isReady ("rewardedVideoZone")) {
+		if (Advertisement.isReady ("rewardedVideoZone") && GameManager.AA.LastTimeVideo + videoInterval <= DateTimeExtensions.toEpochTime (System.DateTime.Now)) {
 			rewardedVideo.SetActive(true);
 			CancelInvoke ();
 		}
