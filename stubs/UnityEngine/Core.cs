@@ -963,7 +963,7 @@ namespace UnityEngine
 				.Where (b => b.enabled && b.awoken && !b.destroyed).ToArray ();
 		}
 
-		/// <summary>One frame: time advances, then Start, Update, invokes, coroutines, LateUpdate, triggers.</summary>
+		/// <summary>One frame: time advances, then Start, Update, invokes, coroutines, LateUpdate, triggers, OnPostRender (scripts beside an enabled camera), OnGUI.</summary>
 		public static void Frame (float seconds)
 		{
 			Time.deltaTime = seconds;
@@ -998,6 +998,12 @@ namespace UnityEngine
 					if (b.started)
 						Messages.Call (b, "LateUpdate");
 				Physics.StepTriggers ();
+				foreach (MonoBehaviour b in Running ())
+					if (b.started && b.camera && b.camera.enabled)
+						Messages.Call (b, "OnPostRender");
+				foreach (MonoBehaviour b in Running ())
+					if (b.started)
+						Messages.Call (b, "OnGUI");
 			} finally {
 				inFrame = false;
 				Input.EndFrame ();
