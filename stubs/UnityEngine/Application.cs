@@ -10,17 +10,37 @@ using System.Xml.Linq;
 
 namespace UnityEngine
 {
-	/// <summary>Scenes are not built: loading one only records its name as loadedLevelName (which the host may also set).</summary>
+	/// <summary>Scenes are not built: loading one only records its name as loadedLevelName (which the host may also set). As in Unity, a load asked for during a frame takes effect when that frame ends: the frame's scripts still see the old name.</summary>
 	public static class Application
 	{
-		public static string loadedLevelName = "";
+		static string current = "", pending;
+		static int pendingFrame;
+
+		public static string loadedLevelName
+		{
+			get {
+				if (pending != null && (!EngineLoop.inFrame || Time.frameCount > pendingFrame)) {
+					current = pending;
+					pending = null;
+				}
+				return current;
+			}
+			set {
+				current = value;
+				pending = null;
+			}
+		}
 		public static bool isPlaying = true;
 		/// <summary>Stand-in only: every URL given to OpenURL, in order.</summary>
 		public static List<string> openedURLs = new List<string> ();
 
 		public static void LoadLevel (string name)
 		{
-			loadedLevelName = name;
+			if (EngineLoop.inFrame) {
+				pending = name;
+				pendingFrame = Time.frameCount;
+			} else
+				loadedLevelName = name;
 		}
 
 		public static AsyncOperation LoadLevelAsync (string levelName)
