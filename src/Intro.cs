@@ -83,7 +83,7 @@ public class Intro : MonoBehaviour {
 
         yield return new WaitForSeconds(timeShowingIntro);
 
-        if (nextScene != null)
+        if (!string.IsNullOrEmpty(nextScene))
         {
 
             Application.LoadLevel(nextScene);
