@@ -102,14 +102,16 @@ public class MissionAccomplished : MonoBehaviour
 
 	/// <summary>
 	/// One timer serves both outcomes and is reset only in Start. Once activateScreen is set, it
-	/// stays true. For example, at 60 fps about 180 frames pass before 3 seconds are reached.
+	/// stays true; a win then marks the level complete and saves. For example, at 60 fps about 180 frames pass before 3 seconds are reached.
 	/// </summary>
 	private void ActivateTimer (string state) {
 		if (state == "Winner") {
 			if (timer < secondsToShowWin) {
 				timer = timer + Time.deltaTime;
-			} else {
+			} else if (!activateScreen) {
 				activateScreen = true;
+				GameManager.AA.Levels[GameManager.AA.ActualLevelID].LevelComplete = true;
+				DataManager.Save();
 			}
 		} else if (state == "Loser") {
 			if (timer < secondsToShowLose) {
