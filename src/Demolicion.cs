@@ -9,17 +9,14 @@ public class Demolicion : MonoBehaviour
 {
 	public bool bombPlanted;
 
-	public float armingTime = 3;
+	public float armingTime;
 
 	float armed;
 
 	void OnTriggerEnter(Collider target)
 	{
 		if (target.tag == "Player" && !bombPlanted && !GamePlayManager.armingBomb)
-		{
-			armed = 0;
 			GamePlayManager.armingBomb = transform;
-		}
 	}
 
 	void Update()
