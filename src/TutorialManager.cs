@@ -3,10 +3,10 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The tutorial's dialog, parent of its TutorialTrigger zones. ShowTutorial shows TutorialDialog's
-/// lines from the current one to the end of its section, one every secondsPerLine seconds or at a
-/// click; isDialog holds everyone still meanwhile. The agent first facing the objective
-/// (isObjective) shows the next section too. Past the last line the mission is accomplished.
-/// With dialogs off, the zones only move the current line with SetIndex.
+/// lines from the current one to the end of its section, the next at each click; isDialog holds
+/// everyone still meanwhile. The agent first facing the objective (isObjective) shows the next
+/// section too. Past the last line the mission is accomplished. With dialogs off, the zones only
+/// move the current line with SetIndex.
 /// </summary>
 public class TutorialManager : MonoBehaviour
 {
@@ -18,17 +18,14 @@ public class TutorialManager : MonoBehaviour
 	/// </summary>
 	public UILabel label;
 
-	public float secondsPerLine = 4;
-
 	/// <summary>
-	/// Line where each section ends (exclusive), in DialogTypeTutorial values: the start and TAB,
-	/// speed, the first guard, the wife and kids, turns, the mother's birthday, the objective, the end.
+	/// Line where each section ends (exclusive), in DialogTypeTutorial values, in order; the last
+	/// section ends with the lines.
 	/// </summary>
-	public int[] sectionEnds = { 6, 10, 16, 19, 22, 25, 28, 34 };
+	public int[] sectionEnds;
 
 	int index;
 	int sectionEnd;
-	float lineTime;
 	bool objectiveShown;
 
 	void Start()
@@ -38,7 +35,6 @@ public class TutorialManager : MonoBehaviour
 
 		isDialog = false;
 		isObjective = false;
-		index = 0;
 	}
 
 	void Update()
@@ -53,8 +49,7 @@ public class TutorialManager : MonoBehaviour
 			return;
 		}
 
-		lineTime += Time.deltaTime;
-		if (lineTime >= secondsPerLine || Input.GetMouseButtonDown(0))
+		if (Input.GetMouseButtonDown(0))
 		{
 			index++;
 			if (index < sectionEnd)
@@ -71,31 +66,19 @@ public class TutorialManager : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Shows the section that starts at the current line; while lines still show, the next section
-	/// follows them.
-	/// </summary>
 	void ShowTutorial()
 	{
-		int from = isDialog ? sectionEnd : index;
-		if (from >= Lines.Count)
-			return;
-
-		int end = Lines.Count;
-		foreach (int e in sectionEnds)
+		sectionEnd = Lines.Count;
+		foreach (int end in sectionEnds)
 		{
-			if (e > from)
+			if (end > index)
 			{
-				end = e;
+				sectionEnd = end;
 				break;
 			}
 		}
-		sectionEnd = end;
-		if (!isDialog)
-		{
-			isDialog = true;
-			ShowLine();
-		}
+		isDialog = true;
+		ShowLine();
 	}
 
 	void SetIndex(int newIndex)
@@ -105,7 +88,6 @@ public class TutorialManager : MonoBehaviour
 
 	void ShowLine()
 	{
-		lineTime = 0;
 		label.text = Lines[(DialogTypeTutorial)index];
 	}
 
