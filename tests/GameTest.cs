@@ -19,6 +19,13 @@ public abstract class GameTest
 		GameManager.AA = new GameManager ();
 		Application.loadedLevelName = "";
 		GamePlayManager.InGameScreen = InGameScreens.Tactic;
+		// The mission flags are static, as in the game: leave them as a fresh level finds them.
+		MissionAccomplished.assassinationAccomplished = MissionAccomplished.demolitionAccomplished = false;
+		MissionAccomplished.timeFinished = MissionAccomplished.playerKilled = false;
+		MissionAccomplished.showWinWindow = MissionAccomplished.showLoseWindow = false;
+		Timer.stopTime = false;
+		TutorialManager.isDialog = TutorialManager.isObjective = false;
+		GamePlayManager.armingBomb = null;
 	}
 
 	/// <summary>As a scene load does: the object is built inactive, its Inspector fields set, then activated.</summary>

@@ -339,7 +339,6 @@ public class MenuTests : GameTest
 		// The next level's score starts from nothing.
 		GameScore.Instance.Enemies.Add (1);
 		Assert.Equal (0, GameScore.score);
-		MissionAccomplished.showWinWindow = false;
 	}
 
 	[Fact]

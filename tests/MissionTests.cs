@@ -4,19 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>J20 (assassination), J21 (demolition), J22 (mission failed) and J24 (tutorial).</summary>
-public class MissionTests : GameTest, IDisposable
+public class MissionTests : GameTest
 {
-	/// <summary>The mission flags are static, as in the game: leave them as a fresh level finds them.</summary>
-	public void Dispose ()
-	{
-		MissionAccomplished.assassinationAccomplished = MissionAccomplished.demolitionAccomplished = false;
-		MissionAccomplished.timeFinished = MissionAccomplished.playerKilled = false;
-		MissionAccomplished.showWinWindow = MissionAccomplished.showLoseWindow = false;
-		Timer.stopTime = false;
-		TutorialManager.isDialog = TutorialManager.isObjective = false;
-		GamePlayManager.armingBomb = null;
-	}
-
 	/// <summary>A level scene: the save built, the level's id and name, its MissionAccomplished.</summary>
 	static void Level (int id)
 	{
