@@ -99,7 +99,7 @@ public class LocalPathFollower : MonoBehaviour
 				return;
 			}			
 			
-			if (visionAgent.Waiting) {
+			if (visionAgent.Waiting || visionAgent.WaitingEnemy) {
 				return;
 			}
 		}
