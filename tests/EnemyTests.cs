@@ -37,7 +37,15 @@ public class EnemyTests : GameTest
 		box.size = new Vector3 (1, 2, 1);
 	}
 
-	static T Enemy<T> (Enemies type, Vector3 pos, float yaw, Action<T> inspector = null, WrapType wrap = WrapType.LOOP, params Vector3[] points) where T : EnemyBehavoiur
+	static readonly Dictionary<Enemies, Type> kinds = new Dictionary<Enemies, Type> {
+		{ Enemies.GenericThug, typeof (GenericThugBehaviour) }, { Enemies.HeavyThug1, typeof (HeavyThug1Behaviour) },
+		{ Enemies.HeavyThug2, typeof (HeavyThug2Behaviour) }, { Enemies.Dog1, typeof (Dog1Behaviour) },
+		{ Enemies.Dog2, typeof (Dog2Behaviour) }, { Enemies.Drone1, typeof (Drone1Behaviour) },
+		{ Enemies.Drone2, typeof (Drone2Behaviour) }, { Enemies.Turret, typeof (TurretBehaviour) }
+	};
+
+	/// <summary>An enemy of the type; the inspector sets its fields (attackTime, endTime, body, ...) by name.</summary>
+	static EnemyBehavoiur Enemy (Enemies type, Vector3 pos, float yaw, Action<EnemyBehavoiur> inspector = null, WrapType wrap = WrapType.LOOP, params Vector3[] points)
 	{
 		GameObject root = new GameObject (type + "Root");
 		GameObject go = new GameObject (type.ToString ());
@@ -68,11 +76,9 @@ public class EnemyTests : GameTest
 		gun.transform.localPosition = new Vector3 (0, 1, 0.5f);
 		gun.AddComponent<Base_Weapon> ().ShootPoint = gun.transform;
 		gun.AddComponent<WeaponManager> ();
-		T enemy = go.AddComponent<T> ();
+		EnemyBehavoiur enemy = (EnemyBehavoiur)go.AddComponent (kinds [type]);
 		enemy.EnemyType = type;
-		var weapon = typeof (T).GetField ("weapon");
-		if (weapon != null)
-			weapon.SetValue (enemy, gun.transform);
+		Set (enemy, "weapon", gun.transform);
 		if (inspector != null)
 			inspector (enemy);
 		go.SetActive (true);
@@ -116,6 +122,13 @@ public class EnemyTests : GameTest
 		return agent;
 	}
 
+	static void Set (EnemyBehavoiur enemy, string field, object value)
+	{
+		var f = enemy.GetType ().GetField (field);
+		if (f != null)
+			f.SetValue (enemy, value);
+	}
+
 	static void Play (float seconds)
 	{
 		GamePlayManager.InGameScreen = InGameScreens.Game;
@@ -143,9 +156,7 @@ public class EnemyTests : GameTest
 		foreach (Enemies type in new [] { Enemies.GenericThug, Enemies.Dog1 }) {
 			Scene ();
 			Agent (new Vector3 (3, 0, 3));
-			EnemyBehavoiur enemy = type == Enemies.GenericThug
-				? (EnemyBehavoiur)Enemy<GenericThugBehaviour> (type, new Vector3 (3, 0, 7), 180)
-				: Enemy<Dog1Behaviour> (type, new Vector3 (3, 0, 7), 180);
+			EnemyBehavoiur enemy = Enemy (type, new Vector3 (3, 0, 7), 180);
 			Play (0.5f);
 			Assert.True (enemy.BattleAgent.MyTurn);
 			Assert.Equal (agent.transform, enemy.Vision.Target);
@@ -165,10 +176,7 @@ public class EnemyTests : GameTest
 		foreach (Enemies type in new [] { Enemies.HeavyThug1, Enemies.Drone1, Enemies.Turret }) {
 			Scene ();
 			Agent (new Vector3 (3, 0, 3));
-			Vector3 at = new Vector3 (3, 0, 7);
-			EnemyBehavoiur enemy = type == Enemies.HeavyThug1 ? (EnemyBehavoiur)Enemy<HeavyThug1Behaviour> (type, at, 180)
-				: type == Enemies.Drone1 ? (EnemyBehavoiur)Enemy<Drone1Behaviour> (type, at, 180)
-				: Enemy<TurretBehaviour> (type, at, 180);
+			EnemyBehavoiur enemy = Enemy (type, new Vector3 (3, 0, 7), 180);
 			Play (0.1f);
 			Assert.True (enemy.BattleAgent.MyTurn);
 			Assert.Equal (50 - (int)Value (type, "Attack1_Damage"), GameManager.AA.Player.ActualHP);
@@ -188,10 +196,7 @@ public class EnemyTests : GameTest
 		foreach (Enemies type in new [] { Enemies.HeavyThug2, Enemies.Dog2, Enemies.Drone2 }) {
 			Scene ();
 			Agent (new Vector3 (3, 0, 3));
-			Vector3 at = new Vector3 (3, 0, 7);
-			EnemyBehavoiur enemy = type == Enemies.HeavyThug2 ? (EnemyBehavoiur)Enemy<HeavyThug2Behaviour> (type, at, 180, e => { e.attackTime = 0.5f; e.endTime = 1; })
-				: type == Enemies.Dog2 ? (EnemyBehavoiur)Enemy<Dog2Behaviour> (type, at, 180, e => { e.attackTime = 0.5f; e.endTime = 1; })
-				: Enemy<Drone2Behaviour> (type, at, 180, e => { e.attackTime = 0.5f; e.endTime = 1; });
+			EnemyBehavoiur enemy = Enemy (type, new Vector3 (3, 0, 7), 180, e => { Set (e, "attackTime", 0.5f); Set (e, "endTime", 1f); });
 			Play (0.2f);
 			Assert.Equal (EnemyState.Attack_2, enemy.State);
 			Play (3f);
@@ -218,8 +223,11 @@ public class EnemyTests : GameTest
 			glow.SetFloat ("_RimPower", 8);
 			glow.SetFloat ("_Shininess", 1);
 			Vector3 at = new Vector3 (3, 0, type == Enemies.Drone2 ? 5 : 4);
-			EnemyBehavoiur enemy = type == Enemies.Dog2 ? (EnemyBehavoiur)Enemy<Dog2Behaviour> (type, at, 180, e => { e.body = body; e.material = glow; e.character = Characters.Perro2; })
-				: Enemy<Drone2Behaviour> (type, at, 180, e => { e.body = body; e.material = glow; e.character = Characters.Drone2; });
+			EnemyBehavoiur enemy = Enemy (type, at, 180, e => {
+				Set (e, "body", body);
+				Set (e, "material", glow);
+				e.character = type == Enemies.Dog2 ? Characters.Perro2 : Characters.Drone2;
+			});
 			if (type == Enemies.Drone2)
 				Place<VFXManager> ("Drone2", v => v.properties = new List<VFXManager.props> {
 					new VFXManager.props { prefabVFX = new GameObject ("Boom").transform, hideCharacter = true, weapons = new List<VFXManager.Weapons_Type> { VFXManager.Weapons_Type.Explosion } }
@@ -273,7 +281,7 @@ public class EnemyTests : GameTest
 		};
 		foreach (var order in orders) {
 			Scene ();
-			GenericThugBehaviour thug = Enemy<GenericThugBehaviour> (Enemies.GenericThug, points [0], 0, null, order.Key, points);
+			EnemyBehavoiur thug = Enemy (Enemies.GenericThug, points [0], 0, null, order.Key, points);
 			Assert.Equal (order.Value, Walk (thug, points, 7f));
 		}
 	}
@@ -284,7 +292,7 @@ public class EnemyTests : GameTest
 	public void BaconBombMakesThePatrolShuttleThenResume ()
 	{
 		Vector3[] points = { new Vector3 (5, 0, 5), new Vector3 (5, 0, 15) };
-		GenericThugBehaviour thug = Enemy<GenericThugBehaviour> (Enemies.GenericThug, points [0], 0, null, WrapType.LOOP, points);
+		EnemyBehavoiur thug = Enemy (Enemies.GenericThug, points [0], 0, null, WrapType.LOOP, points);
 		Play (1f);
 		Vector3 start = thug.transform.position;
 		thug.SendMessage ("BaconBombAttack", (float)GameManager.AA.Weapons [6].WeaponSkils ["Funcion"]);
@@ -307,8 +315,8 @@ public class EnemyTests : GameTest
 	public void PatrolWaitsForAnEnemyAhead ()
 	{
 		Vector3[] points = { new Vector3 (5, 0, 5), new Vector3 (5, 0, 15) };
-		GenericThugBehaviour walker = Enemy<GenericThugBehaviour> (Enemies.GenericThug, points [0], 0, null, WrapType.LOOP, points);
-		HeavyThug1Behaviour ahead = Enemy<HeavyThug1Behaviour> (Enemies.HeavyThug1, new Vector3 (5, 0, 8), 0);
+		EnemyBehavoiur walker = Enemy (Enemies.GenericThug, points [0], 0, null, WrapType.LOOP, points);
+		EnemyBehavoiur ahead = Enemy (Enemies.HeavyThug1, new Vector3 (5, 0, 8), 0);
 		Play (4f);
 		Assert.True (walker.Vision.WaitingEnemy);
 		Assert.InRange (walker.transform.position.z, 5.4f, 6.6f);
@@ -331,7 +339,7 @@ public class EnemyTests : GameTest
 		GameObject bar = new GameObject ("Bar");
 		bar.AddComponent<MeshRenderer> ();
 		AudioClip knifeHit = new AudioClip ("Hitted_ThrowingKnife", 1);
-		GenericThugBehaviour thug = Enemy<GenericThugBehaviour> (Enemies.GenericThug, new Vector3 (5, 0, 5), 0, e => {
+		EnemyBehavoiur thug = Enemy (Enemies.GenericThug, new Vector3 (5, 0, 5), 0, e => {
 			e.GetComponent<CharacterAudioManager> ().audioClips = new [] { new AudioClips { poolName = "Hitted_ThrowingKnife", clips = new [] { knifeHit } } };
 			e.gameObject.AddComponent<EnemiesAnimatorController> ().animator = e.transform.Find ("Anim").GetComponent<Animator> ();
 			e.gameObject.AddComponent<CharacterVisualHealth> ().healthBar = bar;
@@ -373,7 +381,7 @@ public class EnemyTests : GameTest
 	public void ElectricFloorHurtsTheAgentOrWhileHackedTheEnemy ()
 	{
 		Agent (new Vector3 (0, 0, 0), 90);
-		GenericThugBehaviour thug = Enemy<GenericThugBehaviour> (Enemies.GenericThug, new Vector3 (10, 0, 10), 0);
+		EnemyBehavoiur thug = Enemy (Enemies.GenericThug, new Vector3 (10, 0, 10), 0);
 		int mask = (1 << 8) | (1 << 10);
 		DanioPisoElectrico underAgent = Place<DanioPisoElectrico> ("Floor", f => f.mask = mask);
 		DanioPisoElectrico underThug = Place<DanioPisoElectrico> ("Floor", f => { f.mask = mask; f._Time = 5; });
@@ -397,7 +405,7 @@ public class EnemyTests : GameTest
 	public void StatePriorityAndRanges ()
 	{
 		Agent (new Vector3 (3, 0, 3));
-		Drone2Behaviour drone = Enemy<Drone2Behaviour> (Enemies.Drone2, new Vector3 (3, 0, 8), 180);
+		EnemyBehavoiur drone = Enemy (Enemies.Drone2, new Vector3 (3, 0, 8), 180);
 		Play (0.05f);
 		drone.transform.position = new Vector3 (3, 0, 9.5f);
 		Assert.Equal (EnemyState.Follow, drone.GetActualState ());
@@ -421,7 +429,7 @@ public class EnemyTests : GameTest
 	public void TwoAttacksWhenTheTargetsBackIsTurned ()
 	{
 		Agent (new Vector3 (3, 0, 3), 180);
-		GenericThugBehaviour thug = Enemy<GenericThugBehaviour> (Enemies.GenericThug, new Vector3 (3, 0, 7), 180);
+		EnemyBehavoiur thug = Enemy (Enemies.GenericThug, new Vector3 (3, 0, 7), 180);
 		Play (0.5f);
 		Event (thug, "Attack");
 		Event (thug, "End");
