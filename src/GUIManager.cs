@@ -10,12 +10,6 @@ public class GUIManager : MonoBehaviour
 	public static bool upButton;
 	public static bool downButton;
 
-	void Awake()
-	{
-		upButton = false;
-		downButton = false;
-	}
-
 	void RemoveWeaponEnemy(Vector3 screenPosition)
 	{
 		RaycastHit hit;

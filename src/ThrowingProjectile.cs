@@ -1,36 +1,11 @@
 // Stand-in for the game's missing ThrowingProjectile (GAPS.md §4), written from its callers.
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
-/// The agent's grenade throw. ThrowingBomb is true from the throw until the grenade lands, the
-/// flight lasting the distance over speed; a disabled component (a dead agent) does not throw.
+/// The agent's grenade throw (a component on the agent, disabled when it dies). ThrowingBomb is
+/// true while a grenade is in the air; nothing in the project throws one, so it stays false.
 /// </summary>
 public class ThrowingProjectile : MonoBehaviour
 {
 	public static bool ThrowingBomb;
-
-	public float speed = 10f;
-
-	void Awake()
-	{
-		ThrowingBomb = false;
-	}
-
-	public void Throw(Vector3 point)
-	{
-		if (!enabled || ThrowingBomb)
-			return;
-		StartCoroutine(Fly(Vector3.Distance(transform.position, point) / speed));
-	}
-
-	IEnumerator Fly(float time)
-	{
-		ThrowingBomb = true;
-		while (time > 0) {
-			time -= Time.deltaTime;
-			yield return null;
-		}
-		ThrowingBomb = false;
-	}
 }
