@@ -50,11 +50,6 @@ namespace UnityEngine
 			return bools.TryGetValue (name, out value) && value;
 		}
 
-		public void SetTrigger (string name)
-		{
-			bools [name] = true;
-		}
-
 		public void SetFloat (string name, float value)
 		{
 			floats [name] = value;

@@ -58,8 +58,6 @@ namespace UnityEngine
 	/// <summary>Already done when returned.</summary>
 	public class AsyncOperation : YieldInstruction
 	{
-		public bool isDone { get { return true; } }
-
 		public float progress { get { return 1f; } }
 	}
 
@@ -128,16 +126,6 @@ namespace UnityEngine
 			Set (key, value);
 		}
 
-		public static int GetInt (string key, int defaultValue = 0)
-		{
-			return Get (key, defaultValue);
-		}
-
-		public static void SetInt (string key, int value)
-		{
-			Set (key, value);
-		}
-
 		public static float GetFloat (string key, float defaultValue = 0f)
 		{
 			return Get (key, defaultValue);
@@ -151,12 +139,6 @@ namespace UnityEngine
 		public static bool HasKey (string key)
 		{
 			return Prefs.ContainsKey (key);
-		}
-
-		public static void DeleteKey (string key)
-		{
-			Prefs.Remove (key);
-			Save ();
 		}
 
 		public static void DeleteAll ()

@@ -27,11 +27,6 @@ namespace UnityEngine
 			set { objectName = value; }
 		}
 
-		public int GetInstanceID ()
-		{
-			return id;
-		}
-
 		public override string ToString ()
 		{
 			return name + " (" + GetType ().Name + ")";
@@ -83,11 +78,6 @@ namespace UnityEngine
 				DestroyNow (obj);
 		}
 
-		public static void DestroyImmediate (Object obj)
-		{
-			DestroyNow (obj);
-		}
-
 		internal static void DestroyNow (Object obj)
 		{
 			if (!obj)
@@ -108,10 +98,6 @@ namespace UnityEngine
 				((Component)obj).Remove ();
 			else
 				obj.destroyed = true;
-		}
-
-		public static void DontDestroyOnLoad (Object target)
-		{
 		}
 
 		public static Object Instantiate (Object original)
@@ -523,8 +509,6 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
-
-		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class YieldInstruction
@@ -539,10 +523,6 @@ namespace UnityEngine
 		{
 			this.seconds = seconds;
 		}
-	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
 	}
 
 	public sealed class Coroutine : YieldInstruction
@@ -584,8 +564,6 @@ namespace UnityEngine
 			awoken = started = false;
 		}
 
-		public bool useGUILayout = true;
-
 		public static void print (object message)
 		{
 			Debug.Log (message);
@@ -610,11 +588,6 @@ namespace UnityEngine
 			MethodInfo m = Messages.Find (GetType (), methodName, value == null ? 0 : 1);
 			object[] args = value == null ? new object[0] : new[] { value };
 			return StartCoroutine ((IEnumerator)m.Invoke (this, args), methodName);
-		}
-
-		public Coroutine StartCoroutine_Auto (IEnumerator routine)
-		{
-			return StartCoroutine (routine);
 		}
 
 		public void StopCoroutine (string methodName)
@@ -659,11 +632,6 @@ namespace UnityEngine
 		public void CancelInvoke (string methodName)
 		{
 			EngineLoop.invokes.RemoveAll (i => i.owner == this && i.methodName == methodName);
-		}
-
-		public bool IsInvoking (string methodName)
-		{
-			return EngineLoop.invokes.Any (i => i.owner == this && i.methodName == methodName);
 		}
 	}
 
@@ -721,19 +689,6 @@ namespace UnityEngine
 					return null;
 			}
 			return t;
-		}
-
-		public Transform FindChild (string path)
-		{
-			return Find (path);
-		}
-
-		public bool IsChildOf (Transform other)
-		{
-			for (Transform t = this; t != null; t = t.parent)
-				if (t == other)
-					return true;
-			return false;
 		}
 
 		public Vector3 position
@@ -836,9 +791,7 @@ namespace UnityEngine
 	{
 		public static float time;
 		public static float deltaTime;
-		public static float timeScale = 1f;
 		public static int frameCount;
-		public static float realtimeSinceStartup { get { return time; } }
 	}
 
 	/// <summary>Finds and calls the scripts' message methods by name, private ones too.</summary>

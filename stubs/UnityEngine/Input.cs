@@ -24,11 +24,6 @@ namespace UnityEngine
 			return down.Contains (key);
 		}
 
-		public static bool GetMouseButton (int button)
-		{
-			return buttons [button];
-		}
-
 		public static bool GetMouseButtonDown (int button)
 		{
 			return buttonsDown [button];

@@ -383,11 +383,6 @@ namespace UnityEngine
 			t = Repeat(t, length * 2f);
 			return length - Abs(t - length);
 		}
-
-		public static bool Approximately(float a, float b)
-		{
-			return Abs(b - a) < Max(1E-06f * Max(Abs(a), Abs(b)), float.Epsilon * 8f);
-		}
 	}
 
 	public struct Color
@@ -461,9 +456,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random generator = new System.Random();
-
-		// Restarts the sequence, so a run can be repeated.
-		public static int seed { set { generator = new System.Random(value); } }
 
 		// min inclusive, max exclusive (min when max <= min).
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }

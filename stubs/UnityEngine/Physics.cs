@@ -166,8 +166,6 @@ namespace UnityEngine
 		public Vector3 velocity = Vector3.zero;
 		public float mass = 1f;
 		public bool isKinematic;
-		public bool useGravity = true;
-
 		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
 		{
 			if (isKinematic)
