@@ -1,4 +1,3 @@
-// Stand-in for the game's missing GUIManager (GAPS.md §4), written from its callers.
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-// Stand-in for the game's missing PlayerWeaponManager (GAPS.md §4), written from its callers.
 using UnityEngine;
 using System.Collections.Generic;
 
