@@ -4,84 +4,20 @@ using Xunit;
 /// <summary>J12–J16: tactic screen, route, the agent's fights, consumables.</summary>
 public class AgentTests : GameTest
 {
-	// Scene helpers: the agent (layer 10) at the origin facing +z on a route, and GenericThugs
-	// (layer 8) with level 0's values, each with a body from the floor to head height.
-
-	static void Body (GameObject character)
+	/// <summary>A level with the save built; the agent at the origin facing +z on the route.</summary>
+	static AgentABehaviour Level (params Vector3[] route)
 	{
-		BoxCollider body = character.AddComponent<BoxCollider> ();
-		body.center = Vector3.up;
-		body.size = new Vector3 (1, 2, 1);
-	}
-
-	static AgentABehaviour Agent (params Vector3[] route)
-	{
-		GameObject path = new GameObject ("Path");
-		path.SetActive (false);
-		foreach (Vector3 p in route) {
-			GameObject point = new GameObject ("Point");
-			point.transform.parent = path.transform;
-			point.transform.position = p;
-			point.AddComponent<PathPoint> ();
-		}
-		path.AddComponent<PathManager> ();
-		path.SetActive (true);
+		Launch ();
 		new GameObject ("VFXManager");
 		Place<MissionAccomplished> ("Missions");
-		PlayerWeaponManager weapons = Place<PlayerWeaponManager> ("WeaponsManager");
-		Place<Base_Weapon> ("Pistol", w => w.WeaponName = VFXManager.Weapons_Type.Pistol, weapons.transform);
-
-		GameObject agent = new GameObject ("AgentA");
-		agent.SetActive (false);
-		agent.tag = "Player";
-		agent.layer = 10;
-		Body (agent);
-		agent.AddComponent<Battle_Agent> ();
-		agent.AddComponent<VisionAgent> ().toViewMask = 1 << 8;
-		agent.AddComponent<PathFollower> ();
-		agent.AddComponent<ThrowingProjectile> ();
-		Animator animator = new GameObject ("Model").AddComponent<Animator> ();
-		animator.transform.parent = agent.transform;
-		agent.AddComponent<PlayerAnimation> ().animator = animator;
-		AgentABehaviour a = agent.AddComponent<AgentABehaviour> ();
-		a.animator = animator;
-		a.thugMask = new GameObject ("ThugMask");
-		a.bodyArmor = new GameObject ("BodyArmor");
-		a.rayban = new GameObject ("Rayban");
-		agent.SetActive (true);
-		return a;
+		return Agent (Vector3.zero, 0, route);
 	}
 
+	/// <summary>A GenericThug with level 0's values, the weapon chosen on it.</summary>
 	static GenericThugBehaviour Thug (Vector3 position, float yaw, int weaponChosen)
 	{
-		GameObject root = new GameObject ("Thug"), patrol = new GameObject ("Patrol");
-		new GameObject ("Point").transform.parent = patrol.transform;
-		patrol.transform.position = position;
-
-		GameObject thug = new GameObject ("GenericThug");
-		thug.SetActive (false);
-		thug.transform.parent = root.transform;
-		thug.tag = "Enemy";
-		thug.layer = 8;
-		thug.transform.position = position;
-		thug.transform.rotation = Quaternion.Euler (0, yaw, 0);
-		Body (thug);
-		thug.AddComponent<CharacterAudioManager> ();
-		thug.AddComponent<Battle_Agent> ();
-		thug.AddComponent<VisionAgent> ().toViewMask = 1 << 10;
-		thug.AddComponent<LocalPathFollower> ().PathPointsParent = patrol.transform;
-		thug.AddComponent<SelectWeaponToAttack_CircularButtonList> ().ActualSelected = weaponChosen;
-		new GameObject ("Model").AddComponent<Animator> ().transform.parent = thug.transform;
-		GameObject gun = new GameObject ("Pistola");
-		gun.transform.parent = thug.transform;
-		gun.transform.localPosition = new Vector3 (0, 1, 0.5f);
-		gun.AddComponent<Base_Weapon> ().ShootPoint = gun.transform;
-		gun.AddComponent<WeaponManager> ();
-		GenericThugBehaviour t = thug.AddComponent<GenericThugBehaviour> ();
-		t.EnemyType = Enemies.GenericThug;
-		t.weapon = gun.transform;
-		thug.SetActive (true);
-		return t;
+		return (GenericThugBehaviour)Enemy (Enemies.GenericThug, position, yaw,
+			e => e.gameObject.AddComponent<SelectWeaponToAttack_CircularButtonList> ().ActualSelected = weaponChosen, WrapType.ONCE);
 	}
 
 	static EventListener Events (Component character)
@@ -89,27 +25,19 @@ public class AgentTests : GameTest
 		return character.GetComponentInChildren<EventListener> ();
 	}
 
-	static bool Turn (Component character)
-	{
-		return character.GetComponent<Battle_Agent> ().MyTurn;
-	}
-
 	/// <summary>A thug 4 units ahead facing the agent, the pistol chosen on it.</summary>
 	static GenericThugBehaviour FaceToFace (out AgentABehaviour agent)
 	{
-		Launch ();
-		agent = Agent (Vector3.zero, new Vector3 (0, 0, 20));
+		agent = Level (Vector3.zero, new Vector3 (0, 0, 20));
 		GenericThugBehaviour thug = Thug (new Vector3 (0, 0, 4), 180, 0);
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Run (0.5f);
+		Play (0.5f);
 		return thug;
 	}
 
 	[Fact]
 	public void TacticScreenCamerasAndFollowCamera ()
 	{
-		Launch ();
-		AgentABehaviour agent = Agent (Vector3.zero, new Vector3 (0, 0, 20));
+		AgentABehaviour agent = Level (Vector3.zero, new Vector3 (0, 0, 20));
 		GenericThugBehaviour thug = Thug (new Vector3 (8, 0, 8), 0, 0);
 		GameObject floors = new GameObject ("Floors");
 		foreach (string tile in new [] { "Floor0", "Floor1", "Wall_Avoid" })
@@ -153,8 +81,7 @@ public class AgentTests : GameTest
 		tactic.SendMessage ("OnDoubleTap", new TapGesture ());
 		Assert.Equal (-1, thug.GetComponent<SelectWeaponToAttack_CircularButtonList> ().ActualSelected);
 
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Run (3f);
+		Play (3f);
 		Assert.True (!tactic.camera.enabled && follow.camera.enabled && !options.activeSelf && !chosen.activeSelf);
 		Assert.Equal (rig.position, tactic.transform.position);
 		Assert.Equal (15f, tactic.camera.orthographicSize, 1);
@@ -178,22 +105,20 @@ public class AgentTests : GameTest
 			child.parent = level;
 			level = child;
 		}
-		Place<WeaponIconClicked> ("RPG", w => w.weaponID = 3, level).SendMessage ("OnClick");
+		Click (Place<WeaponIconClicked> ("RPG", w => w.weaponID = 3, level));
 		Assert.Equal (3, thug.GetComponent<SelectWeaponToAttack_CircularButtonList> ().ActualSelected);
 	}
 
 	[Fact]
 	public void AgentWalksItsRouteInTheGameScreen ()
 	{
-		Launch ();
-		AgentABehaviour agent = Agent (Vector3.zero, new Vector3 (0, 0, 6), new Vector3 (6, 0, 0));
+		AgentABehaviour agent = Level (Vector3.zero, new Vector3 (0, 0, 6), new Vector3 (6, 0, 0));
 		PathFollower walker = agent.GetComponent<PathFollower> ();
 		EngineLoop.Run (1f);
 		Assert.Equal (Vector3.zero, agent.transform.position);
 
 		// Tab at the start takes the shortcut to the last point, lined up with the agent.
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Frame (0.05f);
+		Play (0.05f);
 		Input.SetKey (KeyCode.Tab, true);
 		EngineLoop.Run (1f);
 		Input.SetKey (KeyCode.Tab, false);
@@ -267,11 +192,9 @@ public class AgentTests : GameTest
 	[Fact]
 	public void OutOfWeaponRangeTheAgentHoldsUntilTheThugComesInRange ()
 	{
-		Launch ();
-		AgentABehaviour agent = Agent (Vector3.zero, new Vector3 (0, 0, 20));
+		AgentABehaviour agent = Level (Vector3.zero, new Vector3 (0, 0, 20));
 		GenericThugBehaviour thug = Thug (new Vector3 (0, 0, 5.4f), 180, 0);
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Run (2f);
+		Play (2f);
 		Assert.Equal (Vector3.zero, agent.transform.position);
 		Assert.Null (agent.Target);
 
@@ -284,11 +207,9 @@ public class AgentTests : GameTest
 	[Fact]
 	public void WithNoWeaponChosenTheAgentFleesPastTheThug ()
 	{
-		Launch ();
-		AgentABehaviour agent = Agent (Vector3.zero, new Vector3 (0, 0, 20));
+		AgentABehaviour agent = Level (Vector3.zero, new Vector3 (0, 0, 20));
 		GenericThugBehaviour thug = Thug (new Vector3 (0, 0, 4), 180, -1);
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Run (0.5f);
+		Play (0.5f);
 		Assert.True (Turn (thug));
 		Events (thug).ListenEvent ("Attack");
 		EngineLoop.Frame (0.05f);
@@ -296,8 +217,7 @@ public class AgentTests : GameTest
 		EngineLoop.Run (0.2f);
 		// The agent's turn opens the tactic screen; played on with no weapon, the agent flees.
 		Assert.Equal (InGameScreens.Tactic, GamePlayManager.InGameScreen);
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Run (2f);
+		Play (2f);
 		Assert.True (AgentABehaviour.runAway);
 		Assert.False (Turn (agent) || Turn (thug));
 		Assert.True (agent.transform.position.z > 3);
@@ -307,11 +227,9 @@ public class AgentTests : GameTest
 	[Fact]
 	public void GarroteFromBehindKillsTheThug ()
 	{
-		Launch ();
-		AgentABehaviour agent = Agent (Vector3.zero, new Vector3 (0, 0, 20));
+		AgentABehaviour agent = Level (Vector3.zero, new Vector3 (0, 0, 20));
 		GenericThugBehaviour thug = Thug (new Vector3 (0, 0, 3), 0, 4);
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Run (2f);
+		Play (2f);
 		Assert.True (agent.animator.GetBool ("AttackKickGarrote"));
 		Assert.Equal (EnemyState.DieGarrote, thug.State);
 		Events (agent).ListenEvent ("End");
@@ -337,10 +255,9 @@ public class AgentTests : GameTest
 	[Fact]
 	public void ConsumablesHealArmourAndMask ()
 	{
-		Launch ();
+		AgentABehaviour agent = Level (Vector3.zero);
 		foreach (string fx in new [] { "HealthKitFX", "BodyArmorFX" })
 			PoolManager.Pools ["Particles"].prefabs.Add (new GameObject (fx));
-		AgentABehaviour agent = Agent (Vector3.zero);
 		Consumables consumables = agent.gameObject.AddComponent<Consumables> ();
 		consumables.bodyArmor = consumables.thugMask = consumables.rayban = new GameObject ("Kit");
 		EngineLoop.Frame (0.05f);
@@ -361,10 +278,9 @@ public class AgentTests : GameTest
 		// Masked, the agent is not seen by a thug facing it; the mask comes off after 5 s.
 		agent.SendMessage ("SetThugMask", 5);
 		GenericThugBehaviour thug = Thug (new Vector3 (0, 0, 4), 180, -1);
-		GamePlayManager.InGameScreen = InGameScreens.Game;
 		agent.animator.stateTag = "Mask";
 		agent.animator.stateNormalizedTime = 0.5f;
-		EngineLoop.Run (1f);
+		Play (1f);
 		Assert.True (agent.thugMask.activeSelf);
 		agent.animator.stateNormalizedTime = 0.96f;
 		EngineLoop.Run (4f);

@@ -80,11 +80,11 @@ public class CoinShopTests : GameTest, IDisposable
 		Assert.Equal ("$3.99", shop.packs [1].priceLabel.text);
 		Assert.True (IAPManager.iap);
 
-		small.pack.SendMessage ("OnClick");
+		Click (small.pack);
 		Assert.True (confirm.activeSelf);
 		Assert.False (panel.activeSelf);
 
-		yes.SendMessage ("OnClick");
+		Click (yes);
 		Assert.False (confirm.activeSelf);
 		Assert.True (panel.activeSelf);
 		Assert.Equal ("[FF0000]Could not complete your purchase", shop.status.text);
@@ -102,8 +102,8 @@ public class CoinShopTests : GameTest, IDisposable
 		GoogleIAB.purchasesSucceed = true;
 		IAPManager shop = Shop ();
 		for (int i = 0; i < 2; i++) {
-			small.pack.SendMessage ("OnClick");
-			yes.SendMessage ("OnClick");
+			Click (small.pack);
+			Click (yes);
 		}
 		Assert.Equal ("[00FF00]You have successfully added 1000 magnificents", shop.status.text);
 		Assert.Equal ("2500", shop.magnificents.text);
@@ -115,8 +115,8 @@ public class CoinShopTests : GameTest, IDisposable
 	{
 		GoogleIAB.purchasesSucceed = true;
 		IAPManager shop = Shop ();
-		small.pack.SendMessage ("OnClick");
-		no.SendMessage ("OnClick");
+		Click (small.pack);
+		Click (no);
 		Assert.False (confirm.activeSelf);
 		Assert.True (panel.activeSelf);
 		Assert.Equal ("500", shop.magnificents.text);
@@ -127,7 +127,7 @@ public class CoinShopTests : GameTest, IDisposable
 	{
 		IAPManager shop = Shop ();
 		Assert.True (video.activeSelf);
-		video.SendMessage ("OnClick");
+		Click (video);
 		Assert.Equal ("700", shop.magnificents.text);
 		Assert.Equal ("[00FF00]Congrats, you have get FREE 200 magnificents.", shop.status.text);
 		EngineLoop.Run (0.2f);
@@ -150,7 +150,7 @@ public class CoinShopTests : GameTest, IDisposable
 	{
 		IAPManager shop = Shop ();
 		Assert.True (share.activeSelf);
-		share.SendMessage ("OnClick");
+		Click (share);
 		Assert.Equal ("700", shop.magnificents.text);
 		Assert.True (GameManager.AA.Achievements [15]);
 		EngineLoop.Run (0.2f);

@@ -29,110 +29,10 @@ public class EnemyTests : GameTest
 		new GameObject ("VFXManager");
 	}
 
-	static void Body (GameObject go, int layer)
+	/// <summary>The real agent at the start of a route 20 units ahead, as the tactic screen leaves it.</summary>
+	void AgentAt (Vector3 pos, float yaw = 0)
 	{
-		go.layer = layer;
-		BoxCollider box = go.AddComponent<BoxCollider> ();
-		box.center = new Vector3 (0, 1, 0);
-		box.size = new Vector3 (1, 2, 1);
-	}
-
-	static readonly Dictionary<Enemies, Type> kinds = new Dictionary<Enemies, Type> {
-		{ Enemies.GenericThug, typeof (GenericThugBehaviour) }, { Enemies.HeavyThug1, typeof (HeavyThug1Behaviour) },
-		{ Enemies.HeavyThug2, typeof (HeavyThug2Behaviour) }, { Enemies.Dog1, typeof (Dog1Behaviour) },
-		{ Enemies.Dog2, typeof (Dog2Behaviour) }, { Enemies.Drone1, typeof (Drone1Behaviour) },
-		{ Enemies.Drone2, typeof (Drone2Behaviour) }, { Enemies.Turret, typeof (TurretBehaviour) }
-	};
-
-	/// <summary>An enemy of the type; the inspector sets its fields (attackTime, endTime, body, ...) by name.</summary>
-	static EnemyBehavoiur Enemy (Enemies type, Vector3 pos, float yaw, Action<EnemyBehavoiur> inspector = null, WrapType wrap = WrapType.LOOP, params Vector3[] points)
-	{
-		GameObject root = new GameObject (type + "Root");
-		GameObject go = new GameObject (type.ToString ());
-		go.SetActive (false);
-		go.transform.parent = root.transform;
-		go.tag = "Enemy";
-		Body (go, 8);
-		go.transform.position = pos;
-		go.transform.rotation = Quaternion.Euler (0, yaw, 0);
-		go.AddComponent<AudioSource> ();
-		go.AddComponent<CharacterAudioManager> ();
-		go.AddComponent<Battle_Agent> ();
-		go.AddComponent<VisionAgent> ().toViewMask = 1 << 10;
-		GameObject path = new GameObject ("Path");
-		path.transform.parent = root.transform;
-		foreach (Vector3 p in points.Length > 0 ? points : new [] { pos }) {
-			GameObject point = new GameObject ("Point");
-			point.transform.parent = path.transform;
-			point.transform.position = p;
-		}
-		LocalPathFollower follower = go.AddComponent<LocalPathFollower> ();
-		follower.PathPointsParent = path.transform;
-		follower.wrapMode = wrap;
-		new GameObject ("Anim").transform.parent = go.transform;
-		go.transform.Find ("Anim").gameObject.AddComponent<Animator> ();
-		GameObject gun = new GameObject ("Pistola");
-		gun.transform.parent = go.transform;
-		gun.transform.localPosition = new Vector3 (0, 1, 0.5f);
-		gun.AddComponent<Base_Weapon> ().ShootPoint = gun.transform;
-		gun.AddComponent<WeaponManager> ();
-		EnemyBehavoiur enemy = (EnemyBehavoiur)go.AddComponent (kinds [type]);
-		enemy.EnemyType = type;
-		Set (enemy, "weapon", gun.transform);
-		if (inspector != null)
-			inspector (enemy);
-		go.SetActive (true);
-		return enemy;
-	}
-
-	/// <summary>The real agent at the start of its route, as the tactic screen leaves it.</summary>
-	AgentABehaviour Agent (Vector3 pos, float yaw = 0)
-	{
-		PlayerWeaponManager weapons = Place<PlayerWeaponManager> ("WeaponsManager");
-		Place<Base_Weapon> ("Pistol", w => w.WeaponName = VFXManager.Weapons_Type.Pistol, weapons.transform);
-		GameObject route = new GameObject ("Path");
-		route.SetActive (false);
-		for (int i = 0; i < 2; i++) {
-			GameObject p = new GameObject ("P" + i);
-			p.transform.parent = route.transform;
-			p.transform.position = pos + new Vector3 (0, 0, i * 20);
-			p.AddComponent<PathPoint> ();
-		}
-		route.AddComponent<PathManager> ();
-		route.SetActive (true);
-
-		GameObject go = new GameObject ("AgentA");
-		go.SetActive (false);
-		go.tag = "Player";
-		Body (go, 10);
-		go.transform.position = pos;
-		go.transform.rotation = Quaternion.Euler (0, yaw, 0);
-		go.AddComponent<Battle_Agent> ();
-		go.AddComponent<VisionAgent> ().toViewMask = 1 << 8;
-		go.AddComponent<PathFollower> ();
-		go.AddComponent<ThrowingProjectile> ();
-		GameObject anim = new GameObject ("Anim");
-		anim.transform.parent = go.transform;
-		agent = go.AddComponent<AgentABehaviour> ();
-		agent.animator = anim.AddComponent<Animator> ();
-		agent.thugMask = new GameObject ("mask");
-		agent.bodyArmor = new GameObject ("armor");
-		agent.rayban = new GameObject ("rayban");
-		go.SetActive (true);
-		return agent;
-	}
-
-	static void Set (EnemyBehavoiur enemy, string field, object value)
-	{
-		var f = enemy.GetType ().GetField (field);
-		if (f != null)
-			f.SetValue (enemy, value);
-	}
-
-	static void Play (float seconds)
-	{
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Run (seconds);
+		agent = Agent (pos, yaw, pos, pos + new Vector3 (0, 0, 20));
 	}
 
 	static void Event (EnemyBehavoiur enemy, string name)
@@ -146,8 +46,6 @@ public class EnemyTests : GameTest
 		return GameManager.AA.Levels [0].EnemyValues [type.ToString ()] [key];
 	}
 
-	bool AgentsTurn { get { return agent.GetComponent<Battle_Agent> ().MyTurn; } }
-
 	// J18: the shooting thug and the dog strike on their animation's "Attack" event and end their
 	// turn on "End"; the agent facing them gets one attack.
 	[Fact]
@@ -155,16 +53,16 @@ public class EnemyTests : GameTest
 	{
 		foreach (Enemies type in new [] { Enemies.GenericThug, Enemies.Dog1 }) {
 			Scene ();
-			Agent (new Vector3 (3, 0, 3));
+			AgentAt (new Vector3 (3, 0, 3));
 			EnemyBehavoiur enemy = Enemy (type, new Vector3 (3, 0, 7), 180);
 			Play (0.5f);
 			Assert.True (enemy.BattleAgent.MyTurn);
 			Assert.Equal (agent.transform, enemy.Vision.Target);
 			Event (enemy, "Attack");
 			Assert.Equal (50 - (int)Value (type, "Attack1_Damage"), GameManager.AA.Player.ActualHP);
-			Assert.False (AgentsTurn);
+			Assert.False (Turn (agent));
 			Event (enemy, "End");
-			Assert.True (AgentsTurn);
+			Assert.True (Turn (agent));
 		}
 	}
 
@@ -175,15 +73,15 @@ public class EnemyTests : GameTest
 	{
 		foreach (Enemies type in new [] { Enemies.HeavyThug1, Enemies.Drone1, Enemies.Turret }) {
 			Scene ();
-			Agent (new Vector3 (3, 0, 3));
+			AgentAt (new Vector3 (3, 0, 3));
 			EnemyBehavoiur enemy = Enemy (type, new Vector3 (3, 0, 7), 180);
 			Play (0.1f);
 			Assert.True (enemy.BattleAgent.MyTurn);
 			Assert.Equal (50 - (int)Value (type, "Attack1_Damage"), GameManager.AA.Player.ActualHP);
 			Play (type == Enemies.Turret ? 2.5f : BattleController.TurnDuration);
-			Assert.False (AgentsTurn);
+			Assert.False (Turn (agent));
 			Play (1f);
-			Assert.True (AgentsTurn);
+			Assert.True (Turn (agent));
 			Assert.Equal (50 - (int)Value (type, "Attack1_Damage"), GameManager.AA.Player.ActualHP);
 		}
 	}
@@ -195,7 +93,7 @@ public class EnemyTests : GameTest
 	{
 		foreach (Enemies type in new [] { Enemies.HeavyThug2, Enemies.Dog2, Enemies.Drone2 }) {
 			Scene ();
-			Agent (new Vector3 (3, 0, 3));
+			AgentAt (new Vector3 (3, 0, 3));
 			EnemyBehavoiur enemy = Enemy (type, new Vector3 (3, 0, 7), 180, e => { Set (e, "attackTime", 0.5f); Set (e, "endTime", 1f); });
 			Play (0.2f);
 			Assert.Equal (EnemyState.Attack_2, enemy.State);
@@ -203,7 +101,7 @@ public class EnemyTests : GameTest
 			float reach = type == Enemies.Drone2 ? 2 : 1;
 			Assert.InRange (Vector3.Distance (enemy.transform.position, agent.transform.position), reach - 0.3f, reach);
 			Assert.Equal (50 - (int)Value (type, "Attack2_Damage"), GameManager.AA.Player.ActualHP);
-			Assert.True (AgentsTurn);
+			Assert.True (Turn (agent));
 		}
 	}
 
@@ -216,7 +114,7 @@ public class EnemyTests : GameTest
 	{
 		foreach (Enemies type in new [] { Enemies.Dog2, Enemies.Drone2 }) {
 			Scene ();
-			Agent (new Vector3 (3, 0, 3));
+			AgentAt (new Vector3 (3, 0, 3));
 			GameObject body = new GameObject ("Body");
 			body.AddComponent<MeshRenderer> ();
 			Material glow = new Material ((Shader)null);
@@ -380,7 +278,7 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void ElectricFloorHurtsTheAgentOrWhileHackedTheEnemy ()
 	{
-		Agent (new Vector3 (0, 0, 0), 90);
+		AgentAt (new Vector3 (0, 0, 0), 90);
 		EnemyBehavoiur thug = Enemy (Enemies.GenericThug, new Vector3 (10, 0, 10), 0);
 		int mask = (1 << 8) | (1 << 10);
 		DanioPisoElectrico underAgent = Place<DanioPisoElectrico> ("Floor", f => f.mask = mask);
@@ -404,7 +302,7 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void StatePriorityAndRanges ()
 	{
-		Agent (new Vector3 (3, 0, 3));
+		AgentAt (new Vector3 (3, 0, 3));
 		EnemyBehavoiur drone = Enemy (Enemies.Drone2, new Vector3 (3, 0, 8), 180);
 		Play (0.05f);
 		drone.transform.position = new Vector3 (3, 0, 9.5f);
@@ -428,15 +326,15 @@ public class EnemyTests : GameTest
 	[Fact]
 	public void TwoAttacksWhenTheTargetsBackIsTurned ()
 	{
-		Agent (new Vector3 (3, 0, 3), 180);
+		AgentAt (new Vector3 (3, 0, 3), 180);
 		EnemyBehavoiur thug = Enemy (Enemies.GenericThug, new Vector3 (3, 0, 7), 180);
 		Play (0.5f);
 		Event (thug, "Attack");
 		Event (thug, "End");
-		Assert.False (AgentsTurn);
+		Assert.False (Turn (agent));
 		Event (thug, "Attack");
 		Event (thug, "End");
-		Assert.True (AgentsTurn);
+		Assert.True (Turn (agent));
 		Assert.Equal (50 - 2, GameManager.AA.Player.ActualHP);
 	}
 }

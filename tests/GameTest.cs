@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -59,5 +60,137 @@ public abstract class GameTest
 		EngineLoop.Reset ();
 		GameManager.AA = new GameManager ();
 		PlayerPrefs.path = PlayerPrefs.path;
+	}
+
+	/// <summary>An NGUI click on the button.</summary>
+	protected static void Click (GameObject button)
+	{
+		button.SendMessage ("OnClick");
+	}
+
+	protected static void Click (Component button)
+	{
+		Click (button.gameObject);
+	}
+
+	/// <summary>The game screen played on for the seconds.</summary>
+	protected static void Play (float seconds)
+	{
+		GamePlayManager.InGameScreen = InGameScreens.Game;
+		EngineLoop.Run (seconds);
+	}
+
+	/// <summary>Whether it is the character's turn in the fight.</summary>
+	protected static bool Turn (Component character)
+	{
+		return character.GetComponent<Battle_Agent> ().MyTurn;
+	}
+
+	// Characters as a level lays them out: a body from the floor to head height on their layer
+	// (the agent 10, enemies 8), each seeing the other's layer, the Animator on a child "Anim"
+	// that receives the animation events.
+
+	protected static void Body (GameObject character, int layer)
+	{
+		character.layer = layer;
+		BoxCollider body = character.AddComponent<BoxCollider> ();
+		body.center = Vector3.up;
+		body.size = new Vector3 (1, 2, 1);
+	}
+
+	/// <summary>The real agent at the start of its route, as the tactic screen leaves it, the pistol in its weapons.</summary>
+	protected static AgentABehaviour Agent (Vector3 position, float yaw, params Vector3[] route)
+	{
+		PlayerWeaponManager weapons = Place<PlayerWeaponManager> ("WeaponsManager");
+		Place<Base_Weapon> ("Pistol", w => w.WeaponName = VFXManager.Weapons_Type.Pistol, weapons.transform);
+		GameObject path = new GameObject ("Path");
+		path.SetActive (false);
+		foreach (Vector3 p in route) {
+			GameObject point = new GameObject ("Point");
+			point.transform.parent = path.transform;
+			point.transform.position = p;
+			point.AddComponent<PathPoint> ();
+		}
+		path.AddComponent<PathManager> ();
+		path.SetActive (true);
+
+		GameObject agent = new GameObject ("AgentA");
+		agent.SetActive (false);
+		agent.tag = "Player";
+		Body (agent, 10);
+		agent.transform.position = position;
+		agent.transform.rotation = Quaternion.Euler (0, yaw, 0);
+		agent.AddComponent<Battle_Agent> ();
+		agent.AddComponent<VisionAgent> ().toViewMask = 1 << 8;
+		agent.AddComponent<PathFollower> ();
+		agent.AddComponent<ThrowingProjectile> ();
+		Animator animator = new GameObject ("Anim").AddComponent<Animator> ();
+		animator.transform.parent = agent.transform;
+		agent.AddComponent<PlayerAnimation> ().animator = animator;
+		AgentABehaviour a = agent.AddComponent<AgentABehaviour> ();
+		a.animator = animator;
+		a.thugMask = new GameObject ("ThugMask");
+		a.bodyArmor = new GameObject ("BodyArmor");
+		a.rayban = new GameObject ("Rayban");
+		agent.SetActive (true);
+		return a;
+	}
+
+	static readonly Dictionary<Enemies, Type> kinds = new Dictionary<Enemies, Type> {
+		{ Enemies.GenericThug, typeof (GenericThugBehaviour) }, { Enemies.HeavyThug1, typeof (HeavyThug1Behaviour) },
+		{ Enemies.HeavyThug2, typeof (HeavyThug2Behaviour) }, { Enemies.Dog1, typeof (Dog1Behaviour) },
+		{ Enemies.Dog2, typeof (Dog2Behaviour) }, { Enemies.Drone1, typeof (Drone1Behaviour) },
+		{ Enemies.Drone2, typeof (Drone2Behaviour) }, { Enemies.Turret, typeof (TurretBehaviour) }
+	};
+
+	/// <summary>
+	/// An enemy of the type under a parent of its own with its patrol points (by default where it
+	/// stands), its pistol on a child; the inspector sets its fields (attackTime, endTime, body, ...).
+	/// </summary>
+	protected static EnemyBehavoiur Enemy (Enemies type, Vector3 position, float yaw, Action<EnemyBehavoiur> inspector = null, WrapType wrap = WrapType.LOOP, params Vector3[] points)
+	{
+		GameObject root = new GameObject (type + "Root");
+		GameObject go = new GameObject (type.ToString ());
+		go.SetActive (false);
+		go.transform.parent = root.transform;
+		go.tag = "Enemy";
+		Body (go, 8);
+		go.transform.position = position;
+		go.transform.rotation = Quaternion.Euler (0, yaw, 0);
+		go.AddComponent<AudioSource> ();
+		go.AddComponent<CharacterAudioManager> ();
+		go.AddComponent<Battle_Agent> ();
+		go.AddComponent<VisionAgent> ().toViewMask = 1 << 10;
+		GameObject path = new GameObject ("Path");
+		path.transform.parent = root.transform;
+		foreach (Vector3 p in points.Length > 0 ? points : new [] { position }) {
+			GameObject point = new GameObject ("Point");
+			point.transform.parent = path.transform;
+			point.transform.position = p;
+		}
+		LocalPathFollower follower = go.AddComponent<LocalPathFollower> ();
+		follower.PathPointsParent = path.transform;
+		follower.wrapMode = wrap;
+		new GameObject ("Anim").AddComponent<Animator> ().transform.parent = go.transform;
+		GameObject gun = new GameObject ("Pistola");
+		gun.transform.parent = go.transform;
+		gun.transform.localPosition = new Vector3 (0, 1, 0.5f);
+		gun.AddComponent<Base_Weapon> ().ShootPoint = gun.transform;
+		gun.AddComponent<WeaponManager> ();
+		EnemyBehavoiur enemy = (EnemyBehavoiur)go.AddComponent (kinds [type]);
+		enemy.EnemyType = type;
+		Set (enemy, "weapon", gun.transform);
+		if (inspector != null)
+			inspector (enemy);
+		go.SetActive (true);
+		return enemy;
+	}
+
+	/// <summary>An Inspector field of the enemy's own type, by name (left alone if the type has none).</summary>
+	protected static void Set (EnemyBehavoiur enemy, string field, object value)
+	{
+		var f = enemy.GetType ().GetField (field);
+		if (f != null)
+			f.SetValue (enemy, value);
 	}
 }

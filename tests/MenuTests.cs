@@ -10,11 +10,6 @@ public class MenuTests : GameTest
 		return go.AddComponent<T> ();
 	}
 
-	static void Click (MonoBehaviour button)
-	{
-		button.SendMessage ("OnClick");
-	}
-
 	static GameManager Saved ()
 	{
 		GameManager.AA = new GameManager ();

@@ -45,7 +45,8 @@ public class MissionTests : GameTest
 		target.SendMessage ("ApplyDamage", 1);
 	}
 
-	static void Click ()
+	/// <summary>A tap: the mouse button down for one frame.</summary>
+	static void Tap ()
 	{
 		Input.SetMouseButton (0, true);
 		EngineLoop.Frame (0.05f);
@@ -164,8 +165,7 @@ public class MissionTests : GameTest
 		EngineLoop.Run (5f);
 		Assert.False (MissionAccomplished.timeFinished);
 
-		GamePlayManager.InGameScreen = InGameScreens.Game;
-		EngineLoop.Run (2.1f);
+		Play (2.1f);
 		Assert.True (MissionAccomplished.timeFinished);
 		EngineLoop.Run (2.5f);
 		Assert.False (MissionAccomplished.showLoseWindow);
@@ -238,9 +238,9 @@ public class MissionTests : GameTest
 		Assert.True (TutorialManager.isDialog);
 		Assert.Equal (TutorialDialog.TutorialEnglish [DialogTypeTutorial.Tuto0], tutorial.label.text);
 		EngineLoop.Run (10f);
-		Click ();
+		Tap ();
 		Assert.Equal (TutorialDialog.TutorialEnglish [DialogTypeTutorial.Tuto1], tutorial.label.text);
-		Click ();
+		Tap ();
 		Assert.False (TutorialManager.isDialog);
 		Assert.Equal ("", tutorial.label.text);
 
@@ -249,7 +249,7 @@ public class MissionTests : GameTest
 		EngineLoop.Frame (0.05f);
 		Assert.Equal (TutorialDialog.TutorialEnglish [DialogTypeTutorial.Tuto2], tutorial.label.text);
 		for (int line = 2; line < 34; line++)
-			Click ();
+			Tap ();
 		Assert.False (TutorialManager.isDialog);
 		Assert.True (MissionAccomplished.assassinationAccomplished);
 		EngineLoop.Run (3.5f);
