@@ -860,12 +860,13 @@ namespace UnityEngine
 			return true;
 		}
 
+		/// <summary>Every script of the targets answers, disabled ones too; inactive objects get no messages.</summary>
 		internal static void Send (IEnumerable<GameObject> targets, string name, object value, SendMessageOptions options)
 		{
 			bool answered = false;
 			foreach (GameObject go in targets.ToList ())
 				foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour> ())
-					if (!b.destroyed)
+					if (!b.destroyed && go.activeInHierarchy)
 						answered |= Call (b, name, value);
 			if (!answered && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError ("SendMessage " + name + " has no receiver!");
