@@ -53,7 +53,7 @@ public class IAPManager : MonoBehaviour {
 	}
 
 	void HasRewardedVideo(){
-		if (Advertisement.isReady ("rewardedVideoZone") && GameManager.AA.LastTimeVideo + videoInterval <= DateTimeExtensions.toEpochTime (System.DateTime.Now)) {
+		if (Advertisement.isReady ("rewardedVideoZone")) {
 			rewardedVideo.SetActive(true);
 			CancelInvoke ();
 		}

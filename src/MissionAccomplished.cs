@@ -102,7 +102,7 @@ public class MissionAccomplished : MonoBehaviour
 
 	/// <summary>
 	/// One timer serves both outcomes and is reset only in Start. Once activateScreen is set, it
-	/// stays true; a win then marks the level complete and saves. For example, at 60 fps about 180 frames pass before 3 seconds are reached.
+	/// stays true. For example, at 60 fps about 180 frames pass before 3 seconds are reached.
 	/// </summary>
 	private void ActivateTimer (string state) {
 		if (state == "Winner") {

@@ -51,11 +51,13 @@ public class AgentTests : GameTest
 			n.transform.localPosition = Vector3.zero;
 			n.transform.localRotation = Quaternion.Euler (90, 0, 0);
 			Camera c = n.gameObject.AddComponent<Camera> ();
+			c.tag = "MainCamera";
 			c.orthographic = true;
 			c.orthographicSize = 15;
 		}, rig);
 		CameraFollow follow = Place<CameraFollow> ("GameCamera", f => {
 			f.camera = f.gameObject.AddComponent<Camera> ();
+			f.tag = "MainCamera";
 			f.offset = new Vector3 (0, 8, -6);
 		});
 		tactic.cameraFollow = follow;

@@ -135,6 +135,7 @@ public class CoinShopTests : GameTest, IDisposable
 		Assert.Equal (700, SavedCoins ());
 
 		Shop ();
+		EngineLoop.Frame (0.05f);
 		Assert.False (video.activeSelf);
 
 		Relaunch ();

@@ -9,6 +9,7 @@ public class SaveTests : GameTest
 	public void FreshLaunchBuildsAndSavesTheCatalogue ()
 	{
 		PlayGameServices.signedIn = false;
+		PlayGameServices.authenticateRequests = 0;
 		Launch ();
 
 		GameManager aa = GameManager.AA;
@@ -25,7 +26,7 @@ public class SaveTests : GameTest
 		Assert.Equal (500, aa.MagnifiCENTS);
 		Assert.Equal (0.007f, PlayerPrefs.GetFloat ("BuildVersion"));
 		Assert.NotEqual (string.Empty, PlayerPrefs.GetString ("AA"));
-		Assert.True (PlayGameServices.isSignedIn ());
+		Assert.Equal (1, PlayGameServices.authenticateRequests);
 	}
 
 	[Fact]
@@ -37,8 +38,10 @@ public class SaveTests : GameTest
 		DataManager.Save ();
 
 		Relaunch ();
+		int requests = PlayGameServices.authenticateRequests;
 		Launch ();
 
+		Assert.Equal (requests, PlayGameServices.authenticateRequests);
 		Assert.Equal (123, GameManager.AA.MagnifiCENTS);
 		Assert.Equal (9f, GameManager.AA.Levels [2].EnemyValues ["GenericThug"] ["HP"]);
 		Assert.Same (GameManager.AA.Weapons, GameManager.AA.Player.Weapons);

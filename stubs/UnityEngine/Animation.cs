@@ -43,7 +43,6 @@ namespace UnityEngine
 			bools [name] = value;
 		}
 
-		/// <summary>Also true for a trigger that is set.</summary>
 		public bool GetBool (string name)
 		{
 			bool value;

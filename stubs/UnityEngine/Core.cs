@@ -237,8 +237,6 @@ namespace UnityEngine
 
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
-
 		public T AddComponent<T> () where T : Component
 		{
 			return (T)AddComponent (typeof(T));
@@ -298,16 +296,6 @@ namespace UnityEngine
 			found.AddRange (go.GetComponents<T> ());
 			foreach (Transform child in go.transform.children)
 				Collect (child.gameObject, includeInactive, found);
-		}
-
-		public T GetComponentInParent<T> ()
-		{
-			for (Transform t = transform; t != null; t = t.parent) {
-				T c = t.gameObject.GetComponent<T> ();
-				if (c != null)
-					return c;
-			}
-			return default(T);
 		}
 
 		public void SendMessage (string methodName)
@@ -433,8 +421,6 @@ namespace UnityEngine
 
 		public AudioSource audio { get { return gameObject.audio; } }
 
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-
 		public T GetComponent<T> ()
 		{
 			return gameObject.GetComponent<T> ();
@@ -463,11 +449,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false)
 		{
 			return gameObject.GetComponentsInChildren<T> (includeInactive);
-		}
-
-		public T GetComponentInParent<T> ()
-		{
-			return gameObject.GetComponentInParent<T> ();
 		}
 
 		public void SendMessage (string methodName)
@@ -533,12 +514,16 @@ namespace UnityEngine
 		internal float resumeAt;
 		internal Coroutine waitFor;
 		internal bool done;
+		int steppedFrame = -1;
 
-		/// <summary>Runs the routine up to its next yield; false once it has finished.</summary>
+		/// <summary>Runs the routine up to its next yield, once a frame; false once it has finished.</summary>
 		internal bool Step ()
 		{
 			if (done || !owner || !owner.gameObject.activeInHierarchy)
 				return !(done = true);
+			if (steppedFrame == Time.frameCount)
+				return true;
+			steppedFrame = Time.frameCount;
 			if (Time.time < resumeAt || (waitFor != null && !waitFor.done))
 				return true;
 			waitFor = null;
@@ -703,18 +688,6 @@ namespace UnityEngine
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse (parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler (value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler (value); }
-		}
-
 		public Vector3 lossyScale
 		{
 			get { return parentTransform == null ? localScale : Vector3.Scale (parentTransform.lossyScale, localScale); }
@@ -746,11 +719,6 @@ namespace UnityEngine
 		public Vector3 TransformDirection (Vector3 d)
 		{
 			return rotation * d;
-		}
-
-		public Vector3 InverseTransformDirection (Vector3 d)
-		{
-			return Quaternion.Inverse (rotation) * d;
 		}
 
 		public void Translate (Vector3 translation, Space relativeTo = Space.Self)
@@ -917,7 +885,7 @@ namespace UnityEngine
 				.Where (b => b.enabled && b.awoken && !b.destroyed).ToArray ();
 		}
 
-		/// <summary>One frame: time advances, then Start, Update, invokes, coroutines, LateUpdate, triggers, OnPostRender (scripts beside an enabled camera), OnGUI.</summary>
+		/// <summary>One frame: time advances, then Start, Update, timed destroys, invokes, coroutines, LateUpdate, triggers, OnPostRender (scripts beside an enabled camera), OnGUI.</summary>
 		public static void Frame (float seconds)
 		{
 			Time.deltaTime = seconds;

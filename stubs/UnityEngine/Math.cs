@@ -209,44 +209,6 @@ namespace UnityEngine
 
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
-		// Degrees in [0, 360), the inverse of Euler.
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				double qx = x, qy = y, qz = z, qw = w;
-				double m00 = 1 - 2 * (qy * qy + qz * qz), m01 = 2 * (qx * qy - qw * qz), m02 = 2 * (qx * qz + qw * qy);
-				double m12 = 2 * (qy * qz - qw * qx);
-				double m20 = 2 * (qx * qz - qw * qy), m21 = 2 * (qy * qz + qw * qx), m22 = 1 - 2 * (qx * qx + qy * qy);
-				double ex, ey, ez;
-				if (m02 * m02 + m22 * m22 < 1E-10)
-				{
-					// Looking straight up or down: Z folds into Y.
-					ex = m12 < 0 ? Math.PI / 2 : -Math.PI / 2;
-					ey = Math.Atan2(-m20, m00);
-					ez = 0;
-				}
-				else
-				{
-					// Y first, then X and Z from the matrix with that yaw taken off (stable near straight up).
-					ey = Math.Atan2(m02, m22);
-					double cy = Math.Cos(ey), sy = Math.Sin(ey);
-					ex = Math.Atan2(-m12, sy * m02 + cy * m22);
-					ez = Math.Atan2(sy * m21 - cy * m01, cy * m00 - sy * m20);
-				}
-				return new Vector3(WrapDegrees(ex), WrapDegrees(ey), WrapDegrees(ez));
-			}
-			set { this = Euler(value); }
-		}
-
-		static float WrapDegrees(double radians)
-		{
-			float d = (float)(radians * 180.0 / Math.PI);
-			if (d < 0f) d += 360f;
-			if (d >= 360f) d -= 360f;
-			return d + 0f; // -0 becomes 0
-		}
-
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
 		// The rotation whose forward is the given direction and whose up is as close to upwards as possible.

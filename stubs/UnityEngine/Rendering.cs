@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's rendering side (stubs/UnityEngine): Camera, Screen, Renderer, MeshRenderer, LineRenderer, Material, Shader, Texture, GL, Gizmos. Nothing is drawn; values are kept.
+// Stand-in for the Unity engine's rendering side (stubs/UnityEngine): Camera, Screen, Renderer, MeshRenderer, LineRenderer, Material, Shader, GL, Gizmos. Nothing is drawn; values are kept.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -29,24 +29,16 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public Rect rect = new Rect (0f, 0f, 1f, 1f);
 
-		/// <summary>The first enabled camera on an active object tagged "MainCamera", else the first enabled camera.</summary>
+		/// <summary>The first enabled camera on an active object tagged "MainCamera", else null.</summary>
 		public static Camera main
 		{
 			get {
-				Camera first = null;
-				foreach (GameObject go in GameObject.all) {
-					if (!go.activeInHierarchy)
-						continue;
-					foreach (Camera c in go.GetComponents<Camera> ()) {
-						if (!c.enabled)
-							continue;
-						if (go.tag == "MainCamera")
-							return c;
-						if (first == null)
-							first = c;
-					}
-				}
-				return first;
+				foreach (GameObject go in GameObject.all)
+					if (go.activeInHierarchy && go.tag == "MainCamera")
+						foreach (Camera c in go.GetComponents<Camera> ())
+							if (c.enabled)
+								return c;
+				return null;
 			}
 		}
 
@@ -81,10 +73,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class Texture : Object
-	{
-	}
-
 	public class Shader : Object
 	{
 		public HideFlags hideFlags;
@@ -101,7 +89,6 @@ namespace UnityEngine
 		public HideFlags hideFlags;
 		public Shader shader;
 		public Color color = Color.white;
-		public Texture mainTexture;
 		Dictionary<string, float> floats = new Dictionary<string, float> ();
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2> ();
 		Dictionary<string, Vector2> scales = new Dictionary<string, Vector2> ();
@@ -125,7 +112,6 @@ namespace UnityEngine
 			name = source.name;
 			shader = source.shader;
 			color = source.color;
-			mainTexture = source.mainTexture;
 			floats = new Dictionary<string, float> (source.floats);
 			offsets = new Dictionary<string, Vector2> (source.offsets);
 			scales = new Dictionary<string, Vector2> (source.scales);
