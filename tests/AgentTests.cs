@@ -42,7 +42,7 @@ public class AgentTests : GameTest
 		GameObject floors = new GameObject ("Floors");
 		foreach (string tile in new [] { "Floor0", "Floor1", "Wall_Avoid" })
 			new GameObject (tile).transform.parent = floors.transform;
-		new GameObject ("GUI").AddComponent<GUIManager> ().tag = "GUI";
+		Gui ();
 		GameObject options = new GameObject ("Options"), chosen = new GameObject ("WeaponSelected");
 		Place<ActivateTacticInterface> ("TacticUI", u => { u.options = options; u.weaponSelected = chosen; });
 		Transform rig = new GameObject ("TacticRig").transform;
@@ -121,6 +121,7 @@ public class AgentTests : GameTest
 
 		// Tab at the start takes the shortcut to the last point, lined up with the agent.
 		Play (0.05f);
+		Assert.Equal (InGameScreens.Game, GamePlayManager.InGameScreen);
 		Input.SetKey (KeyCode.Tab, true);
 		EngineLoop.Run (1f);
 		Input.SetKey (KeyCode.Tab, false);
@@ -131,16 +132,22 @@ public class AgentTests : GameTest
 		float x = agent.transform.position.x;
 		EngineLoop.Run (0.5f);
 		Assert.Equal (1.05f, agent.transform.position.x - x, 0.1f);
+		// The run button held runs; released, the agent walks again; the stop button held stops it.
 		x = agent.transform.position.x;
-		Input.SetKey (KeyCode.W, true);
+		Gui ().runButton.SendMessage ("OnPress", true);
 		EngineLoop.Run (0.5f);
-		Input.SetKey (KeyCode.W, false);
 		Assert.Equal (1.65f, agent.transform.position.x - x, 0.1f);
 		Assert.Equal (1.1f, agent.animator.GetFloat ("Speed"));
-		Input.SetKey (KeyCode.DownArrow, true);
+		Gui ().runButton.SendMessage ("OnPress", false);
 		EngineLoop.Frame (0.05f);
 		x = agent.transform.position.x;
 		EngineLoop.Run (0.5f);
+		Assert.Equal (1.05f, agent.transform.position.x - x, 0.1f);
+		Gui ().stopButton.SendMessage ("OnPress", true);
+		EngineLoop.Frame (0.05f);
+		x = agent.transform.position.x;
+		EngineLoop.Run (0.5f);
+		Gui ().stopButton.SendMessage ("OnPress", false);
 		Assert.Equal (x, agent.transform.position.x);
 	}
 

@@ -73,10 +73,29 @@ public abstract class GameTest
 		Click (button.gameObject);
 	}
 
-	/// <summary>The game screen played on for the seconds.</summary>
+	/// <summary>
+	/// The level's in-game GUI with its play, run and stop buttons, placed on first use and started
+	/// by an instant frame, as the level's first frame starts it before the player can click.
+	/// </summary>
+	protected static GUIManager Gui ()
+	{
+		GUIManager gui = UnityEngine.Object.FindObjectOfType<GUIManager> ();
+		if (gui == null) {
+			gui = Place<GUIManager> ("GUI", g => {
+				g.tag = "GUI";
+				g.playButton = new GameObject ("Play");
+				g.runButton = new GameObject ("Run");
+				g.stopButton = new GameObject ("Stop");
+			});
+			EngineLoop.Frame (0f);
+		}
+		return gui;
+	}
+
+	/// <summary>The GUI's play button clicked, then the game screen played on for the seconds.</summary>
 	protected static void Play (float seconds)
 	{
-		GamePlayManager.InGameScreen = InGameScreens.Game;
+		Click (Gui ().playButton);
 		EngineLoop.Run (seconds);
 	}
 

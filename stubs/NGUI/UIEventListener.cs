@@ -1,16 +1,22 @@
-// Stand-in for NGUI's UIEventListener (stubs/NGUI): NGUI delivers a click as the message OnClick to the clicked object; this passes it on to onClick.
+// Stand-in for NGUI's UIEventListener (stubs/NGUI): NGUI delivers a click as the message OnClick, and a press or release as OnPress (bool), to the object; this passes them on to onClick and onPress.
+using System;
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
 {
-	public delegate void VoidDelegate (GameObject go);
-
-	public VoidDelegate onClick;
+	public Action<GameObject> onClick;
+	public Action<GameObject, bool> onPress;
 
 	void OnClick ()
 	{
 		if (onClick != null)
 			onClick (gameObject);
+	}
+
+	void OnPress (bool pressed)
+	{
+		if (onPress != null)
+			onPress (gameObject, pressed);
 	}
 
 	/// <summary>
