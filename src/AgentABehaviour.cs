@@ -808,6 +808,7 @@ public class AgentABehaviour : MonoBehaviour
             runAway = false;
             fighting = true;
             atackDone = false;
+            target.SendMessage("SetWhoHurtMe", "Garrote", SendMessageOptions.DontRequireReceiver);
             target.SendMessage("DieGarrote");
         }
         else

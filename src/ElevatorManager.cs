@@ -57,6 +57,7 @@ public class ElevatorManager : MonoBehaviour {
             if (!loading)
             {
                 loading = true;
+                GameManager.AA.LastScene = "[5]LevelSelect";
                 GameManager.AA.ActualLevelID = levelToLoad;
                 DataManager.Save();
                 Application.LoadLevel("[4]Campaign");

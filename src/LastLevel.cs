@@ -82,6 +82,8 @@ public class LastLevel : MonoBehaviour {
             && Application.loadedLevelName == "[4]Campaign")
         {
 
+            GameManager.AA.ActualLevelID = int.Parse(GameManager.AA.LastLevel.Replace("Level_DM_", ""));
+            DataManager.Save();
             Application.LoadLevelAsync(GameManager.AA.LastLevel);
             Debug.Log("Last Level: " + GameManager.AA.LastLevel);
         }

@@ -65,6 +65,7 @@ public class LevelToLoad : MonoBehaviour {
                 if (gameObject.name == "UI-ButtonLevel" + i)
                 {
                     // Saved before loading, so the campaign scene can read the level ID.
+                    GameManager.AA.LastScene = "[5]LevelSelect";
                     GameManager.AA.ActualLevelID = i;
                     DataManager.Save();
                     Application.LoadLevel("[4]Campaign");

@@ -25,9 +25,9 @@ public class PlayerWeaponManager : MonoBehaviour
 
 	/// <summary>
 	/// The target learns the weapon (GetWeaponID, SetWhoHurtMe before the damage, which picks its
-	/// hit sound), takes its "DanoAtaque", and its "Funcion" seconds of effect: the bacon bomb makes
-	/// it shuttle (BaconBombAttack), the others make it ignore the agent (IgnorePlayer). With no
-	/// shot left nothing is fired.
+	/// hit sound), takes its "DanoAtaque", and its "Funcion" seconds of effect: it ignores the agent
+	/// (IgnorePlayer), and the bacon bomb also makes it shuttle (BaconBombAttack). With no shot left
+	/// nothing is fired.
 	/// </summary>
 	public void Shoot(Transform target, int weaponID)
 	{
@@ -40,8 +40,11 @@ public class PlayerWeaponManager : MonoBehaviour
 			target.SendMessage("SetWhoHurtMe", weapon.WeaponName, SendMessageOptions.DontRequireReceiver);
 			if (weapon.WeaponSkils.ContainsKey("DanoAtaque"))
 				target.SendMessage("ApplyDamage", weapon.WeaponSkils["DanoAtaque"], SendMessageOptions.DontRequireReceiver);
-			if (weapon.WeaponSkils.ContainsKey("Funcion"))
-				target.SendMessage(weapon.WeaponName == "BaconBomb" ? "BaconBombAttack" : "IgnorePlayer", (float)weapon.WeaponSkils["Funcion"], SendMessageOptions.DontRequireReceiver);
+			if (weapon.WeaponSkils.ContainsKey("Funcion")) {
+				target.SendMessage("IgnorePlayer", (float)weapon.WeaponSkils["Funcion"], SendMessageOptions.DontRequireReceiver);
+				if (weapon.WeaponName == "BaconBomb")
+					target.SendMessage("BaconBombAttack", (float)weapon.WeaponSkils["Funcion"], SendMessageOptions.DontRequireReceiver);
+			}
 			bullets[weaponID]--;
 		}
 

@@ -245,6 +245,7 @@ public class AgentTests : GameTest
 		EngineLoop.Frame (0.05f);
 		Assert.True (thug.Health <= 0);
 		Assert.Null (agent.Target);
+		Assert.Equal (1, GameManager.AA.GarroteKill);
 	}
 
 	[Fact]

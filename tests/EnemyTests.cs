@@ -184,28 +184,34 @@ public class EnemyTests : GameTest
 		}
 	}
 
-	// J17: the bacon bomb makes the enemy shuttle fast 2 units ahead and back for its "Funcion"
-	// seconds, then it goes on with its patrol.
+	// J15, J17: the agent's bacon bomb makes a thug that saw it ignore it and shuttle fast over 2
+	// units for the bomb's "Funcion" seconds, then the thug goes on with its patrol.
 	[Fact]
 	public void BaconBombMakesThePatrolShuttleThenResume ()
 	{
 		Vector3[] points = { new Vector3 (5, 0, 5), new Vector3 (5, 0, 15) };
-		EnemyBehavoiur thug = Enemy (Enemies.GenericThug, points [0], 0, null, WrapType.LOOP, points);
-		Play (1f);
+		EnemyBehavoiur thug = Enemy (Enemies.GenericThug, points [0], 0,
+			e => e.gameObject.AddComponent<SelectWeaponToAttack_CircularButtonList> ().ActualSelected = 6, WrapType.LOOP, points);
+		AgentAt (new Vector3 (5, 0, 10), 180);
+		Play (0.5f);
+		Assert.Same (agent.transform, thug.Vision.Target);
 		Vector3 start = thug.transform.position;
-		thug.SendMessage ("BaconBombAttack", (float)GameManager.AA.Weapons [6].WeaponSkils ["Funcion"]);
+		// The thug's turn passes; the agent's fight throws the bacon bomb at it.
+		Event (thug, "End");
+		agent.GetComponentInChildren<EventListener> ().ListenEvent ("Attack");
 		Play (0.2f);
 		Assert.True (thug.UnderBombeffect);
 		float far = 0;
 		for (int i = 0; i < 40; i++) {
 			Play (0.05f);
-			far = Mathf.Max (far, thug.transform.position.z - start.z);
-			Assert.InRange (thug.transform.position.z, start.z - 0.2f, start.z + 2.2f);
+			far = Mathf.Max (far, Mathf.Abs (thug.transform.position.z - start.z));
 		}
-		Assert.True (far > 1.8f);
+		Assert.InRange (far, 1.8f, 2.2f);
 		Play (1.5f);
 		Assert.False (thug.UnderBombeffect);
-		Assert.Equal (new [] { 1, 0 }, Walk (thug, points, 10f));
+		// With the agent gone on its way, the thug walks its patrol again.
+		UnityEngine.Object.Destroy (agent.gameObject);
+		Assert.Equal (new [] { 0, 1 }, Walk (thug, points, 10f));
 	}
 
 	// J17: an enemy with another's back 2 units ahead waits until the way is clear.

@@ -118,9 +118,12 @@ public class MenuTests : GameTest
 		EngineLoop.Frame (0.05f);
 		Assert.Equal ("Level_DM_0", Saved ().LastLevel);
 		Assert.Equal ("0", face.spriteName);
+		// The level resumed is the one played: its number is saved as the actual level.
+		GameManager.AA.LastLevel = "Level_DM_8";
 		Click (resume);
 		EngineLoop.Run (0.1f);
-		Assert.Equal ("Level_DM_0", Application.loadedLevelName);
+		Assert.Equal ("Level_DM_8", Application.loadedLevelName);
+		Assert.Equal (8, Saved ().ActualLevelID);
 
 		for (int i = 0; i <= 12; i++) {
 			EngineLoop.Reset ();
@@ -200,6 +203,14 @@ public class MenuTests : GameTest
 		Assert.Equal ("Level_DM_1", GameManager.AA.LastLevel);
 		Assert.Equal (1, Saved ().ActualLevelID);
 		Assert.Equal ("[4]Campaign", Application.loadedLevelName);
+		// The campaign shows and plays the level chosen.
+		UISprite face = Place<CampaignFaces> ("Face", s => Add<UISprite> (s.gameObject)).GetComponent<UISprite> ();
+		LastLevel play = Place<LastLevel> ("UI-Play");
+		EngineLoop.Frame (0.05f);
+		Assert.Equal ("1", face.spriteName);
+		Click (play);
+		EngineLoop.Run (0.1f);
+		Assert.Equal ("Level_DM_1", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -263,6 +274,7 @@ public class MenuTests : GameTest
 		EngineLoop.Run (0.5f);
 		Assert.Equal ("[4]Campaign", Application.loadedLevelName);
 		Assert.Equal (1, Saved ().ActualLevelID);
+		Assert.Equal ("[5]LevelSelect", GameManager.AA.LastScene);
 	}
 
 	[Fact]
