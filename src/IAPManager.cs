@@ -22,10 +22,6 @@ public class IAPManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GoogleIAB.billingSupportedEvent += BillingOK; GoogleIAB.billingNotSupportedEvent += BillingError;
-		GoogleIAB.queryInventorySucceededEvent += InventorySuccess; GoogleIAB.queryInventoryFailedEvent += InventoryError;
-		GoogleIAB.purchaseSucceededEvent += PurchaseSuccess; GoogleIAB.purchaseFailedEvent += PurchaseError;
-		FacebookAndroid.dialogCompletedEvent += FacebookShareStatus;
 		FacebookAndroid.init (true);
 		UIEventListener.Get (facebookButton).onClick += FacebookShare;
 
@@ -50,6 +46,26 @@ public class IAPManager : MonoBehaviour {
 		GoogleIAB.init (key);
 		ChartboostAndroid.init ("YOUR_CHARTBOOST_APP_ID" ,"YOUR_CHARTBOOST_APP_SIGNATURE", true);
 		ChartboostAndroid.cacheMoreApps ("Startup");
+	}
+
+	void OnEnable () {
+		GoogleIAB.billingSupportedEvent += BillingOK;
+		GoogleIAB.billingNotSupportedEvent += BillingError;
+		GoogleIAB.queryInventorySucceededEvent += InventorySuccess;
+		GoogleIAB.queryInventoryFailedEvent += InventoryError;
+		GoogleIAB.purchaseSucceededEvent += PurchaseSuccess;
+		GoogleIAB.purchaseFailedEvent += PurchaseError;
+		FacebookAndroid.dialogCompletedEvent += FacebookShareStatus;
+	}
+
+	void OnDisable () {
+		GoogleIAB.billingSupportedEvent -= BillingOK;
+		GoogleIAB.billingNotSupportedEvent -= BillingError;
+		GoogleIAB.queryInventorySucceededEvent -= InventorySuccess;
+		GoogleIAB.queryInventoryFailedEvent -= InventoryError;
+		GoogleIAB.purchaseSucceededEvent -= PurchaseSuccess;
+		GoogleIAB.purchaseFailedEvent -= PurchaseError;
+		FacebookAndroid.dialogCompletedEvent -= FacebookShareStatus;
 	}
 
 	void HasRewardedVideo(){

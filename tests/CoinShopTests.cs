@@ -100,6 +100,9 @@ public class CoinShopTests : GameTest, IDisposable
 	public void PaidPurchaseAddsThePacksCoinsAgainAndAgain ()
 	{
 		GoogleIAB.purchasesSucceed = true;
+		// On the second visit only the open shop answers the plug-in's events.
+		Shop ();
+		EngineLoop.Reset ();
 		IAPManager shop = Shop ();
 		for (int i = 0; i < 2; i++) {
 			Click (small.pack);

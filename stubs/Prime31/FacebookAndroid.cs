@@ -20,7 +20,8 @@ namespace Prime31
 
 		public static void showDialog (string dialogType, Dictionary<string, string> parameters)
 		{
-			Prime31Events.Raise (dialogCompletedEvent, initialized);
+			if (dialogCompletedEvent != null)
+				dialogCompletedEvent (initialized);
 		}
 	}
 }

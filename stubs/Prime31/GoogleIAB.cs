@@ -28,7 +28,9 @@ namespace Prime31
 		public static void init (string publicKey)
 		{
 			billingReady = !string.IsNullOrEmpty (publicKey);
-			Prime31Events.Raise (billingReady ? billingSupportedEvent : billingNotSupportedEvent);
+			Action answer = billingReady ? billingSupportedEvent : billingNotSupportedEvent;
+			if (answer != null)
+				answer ();
 		}
 
 		/// <summary>
@@ -37,11 +39,13 @@ namespace Prime31
 		public static void queryInventory (string[] skus)
 		{
 			if (!billingReady) {
-				Prime31Events.Raise (queryInventoryFailedEvent);
+				if (queryInventoryFailedEvent != null)
+					queryInventoryFailedEvent ();
 				return;
 			}
 			products = new List<string> (skus);
-			Prime31Events.Raise (queryInventorySucceededEvent);
+			if (queryInventorySucceededEvent != null)
+				queryInventorySucceededEvent ();
 		}
 
 		public static void purchaseProduct (string sku)
@@ -54,11 +58,13 @@ namespace Prime31
 			else if (!purchasesSucceed)
 				error = "Payment not completed";
 			if (error != null) {
-				Prime31Events.Raise (purchaseFailedEvent, error);
+				if (purchaseFailedEvent != null)
+					purchaseFailedEvent (error);
 				return;
 			}
 			owned.Add (sku);
-			Prime31Events.Raise (purchaseSucceededEvent);
+			if (purchaseSucceededEvent != null)
+				purchaseSucceededEvent ();
 		}
 
 		/// <summary>

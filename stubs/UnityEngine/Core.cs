@@ -402,8 +402,10 @@ namespace UnityEngine
 		{
 			if (destroyed)
 				return;
-			if (this is MonoBehaviour)
+			if (this is MonoBehaviour) {
+				EngineLoop.Enable ((MonoBehaviour)this, false);
 				Messages.Call (this, "OnDestroy");
+			}
 			destroyed = true;
 			gameObject.components.Remove (this);
 		}
@@ -542,11 +544,11 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken, started;
+		internal bool awoken, started, live;
 
 		internal override void ResetClone ()
 		{
-			awoken = started = false;
+			awoken = started = live = false;
 		}
 
 		public static void print (object message)
@@ -865,18 +867,33 @@ namespace UnityEngine
 			scheduled.Add (new KeyValuePair<float, Action> (at, action));
 		}
 
-		/// <summary>Awake for every script of the object and its children that is now active and not yet awake.</summary>
+		/// <summary>
+		/// After the object's active state changed, for every script of it and its children: now active,
+		/// Awake (once) then OnEnable when the script is enabled; no longer active, OnDisable.
+		/// </summary>
 		internal static void Wake (GameObject go)
 		{
-			if (!go.activeInHierarchy)
-				return;
-			foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour> ())
-				if (!b.awoken && !b.destroyed) {
+			bool active = go.activeInHierarchy;
+			foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour> ()) {
+				if (b.destroyed)
+					continue;
+				if (active && !b.awoken) {
 					b.awoken = true;
 					Messages.Call (b, "Awake");
 				}
+				Enable (b, active && b.enabled);
+			}
 			foreach (Transform child in go.transform.children.ToArray ())
 				Wake (child.gameObject);
+		}
+
+		/// <summary>OnEnable when the script comes alive, OnDisable when it stops being so.</summary>
+		internal static void Enable (MonoBehaviour b, bool alive)
+		{
+			if (b.live == alive)
+				return;
+			b.live = alive;
+			Messages.Call (b, alive ? "OnEnable" : "OnDisable");
 		}
 
 		static MonoBehaviour[] Running ()
@@ -945,6 +962,8 @@ namespace UnityEngine
 		/// <summary>Clears every object, coroutine and invoke, and sets the clock back to zero.</summary>
 		public static void Reset ()
 		{
+			foreach (MonoBehaviour b in GameObject.all.SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList ())
+				Enable (b, false);
 			foreach (GameObject go in GameObject.all.ToList ()) {
 				go.destroyed = true;
 				foreach (Component c in go.components)
