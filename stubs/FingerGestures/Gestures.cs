@@ -3,7 +3,6 @@ using UnityEngine;
 
 public enum ContinuousGesturePhase
 {
-	None,
 	Started,
 	Updated,
 	Ended

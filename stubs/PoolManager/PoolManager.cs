@@ -4,14 +4,14 @@ using System.Collections.Generic;
 
 public static class PoolManager
 {
-	public static readonly SpawnPoolsDict Pools = new SpawnPoolsDict ();
+	public static readonly PoolsByName Pools = new PoolsByName ();
 }
 
 /// <summary>
 /// Pools by name. A pool is made on first use as an object of the scene, so clearing the scene
 /// clears its pools too.
 /// </summary>
-public class SpawnPoolsDict
+public class PoolsByName
 {
 	Dictionary<string, SpawnPool> pools = new Dictionary<string, SpawnPool> ();
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Animator (stubs/UnityEngine): parameters kept and readable; the current state (tag, normalizedTime) is set by the host.
+// Stand-in for the Unity engine's Animator (stubs/UnityEngine): bool and float parameters kept and readable (integers are only set, never read back); the current state (tag, normalizedTime) is set by the host.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -31,7 +31,6 @@ namespace UnityEngine
 
 		Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 		Dictionary<string, float> floats = new Dictionary<string, float> ();
-		Dictionary<string, int> ints = new Dictionary<string, int> ();
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layerIndex)
 		{
@@ -62,20 +61,12 @@ namespace UnityEngine
 
 		public void SetInteger (string name, int value)
 		{
-			ints [name] = value;
-		}
-
-		public int GetInteger (string name)
-		{
-			int value;
-			return ints.TryGetValue (name, out value) ? value : 0;
 		}
 
 		internal override void ResetClone ()
 		{
 			bools = new Dictionary<string, bool> (bools);
 			floats = new Dictionary<string, float> (floats);
-			ints = new Dictionary<string, int> (ints);
 		}
 	}
 }

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
-using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -58,7 +56,6 @@ namespace UnityEngine
 	/// <summary>Already done when returned.</summary>
 	public class AsyncOperation : YieldInstruction
 	{
-		public float progress { get { return 1f; } }
 	}
 
 	/// <summary>Keys kept in one XML file, read on first use and written on every change. Its place: PlayerPrefs.path if the host set it, else the environment variable GAME_PREFS_PATH, else LocalApplicationData/Game/playerprefs.xml.</summary>
@@ -161,7 +158,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Loads from the Resources folder beside the running program (AppContext.BaseDirectory/Resources): the file at that path with any extension. Audio files (.wav, .ogg, .mp3, .aif) give an AudioClip named after the file (length read from a WAV header, else 0), .mat a Material; anything else, or nothing there, null. A path loads to the same object each time.</summary>
+	/// <summary>Loads from the Resources folder beside the running program (AppContext.BaseDirectory/Resources): a .wav file at that path gives an AudioClip named after the file; nothing there, null. A path loads to the same object each time.</summary>
 	public static class Resources
 	{
 		static Dictionary<string, Object> loaded = new Dictionary<string, Object> ();
@@ -172,59 +169,11 @@ namespace UnityEngine
 			if (loaded.TryGetValue (path, out asset))
 				return asset;
 			string full = Path.Combine (AppContext.BaseDirectory, "Resources", path);
-			string dir = Path.GetDirectoryName (full), name = Path.GetFileName (full);
-			if (!Directory.Exists (dir))
+			if (!File.Exists (full + ".wav"))
 				return null;
-			string file = Directory.GetFiles (dir, name + ".*").FirstOrDefault (f => Path.GetFileNameWithoutExtension (f) == name);
-			if (file == null)
-				return null;
-			switch (Path.GetExtension (file).ToLowerInvariant ()) {
-			case ".wav":
-				asset = new AudioClip (name, WavLength (file));
-				break;
-			case ".ogg":
-			case ".mp3":
-			case ".aif":
-				asset = new AudioClip (name, 0f);
-				break;
-			case ".mat":
-				asset = new Material ((Shader)null) { name = name };
-				break;
-			default:
-				return null;
-			}
+			asset = new AudioClip (Path.GetFileName (full), 0f);
 			loaded [path] = asset;
 			return asset;
-		}
-
-		public static T Load<T> (string path) where T : Object
-		{
-			return Load (path) as T;
-		}
-
-		public static Object Load (string path, Type systemTypeInstance)
-		{
-			Object asset = Load (path);
-			return systemTypeInstance.IsInstanceOfType (asset) ? asset : null;
-		}
-
-		/// <summary>Seconds of sound in a RIFF WAVE file: the data chunk's size over the byte rate; 0 when the file is not one.</summary>
-		static float WavLength (string file)
-		{
-			byte[] b = File.ReadAllBytes (file);
-			if (b.Length < 12 || Encoding.ASCII.GetString (b, 0, 4) != "RIFF")
-				return 0f;
-			int byteRate = 0;
-			for (int pos = 12; pos + 8 <= b.Length;) {
-				string id = Encoding.ASCII.GetString (b, pos, 4);
-				int size = BitConverter.ToInt32 (b, pos + 4);
-				if (id == "fmt " && pos + 20 <= b.Length)
-					byteRate = BitConverter.ToInt32 (b, pos + 16);
-				else if (id == "data")
-					return byteRate > 0 ? (float)size / byteRate : 0f;
-				pos += 8 + size + (size & 1);
-			}
-			return 0f;
 		}
 	}
 }

@@ -100,16 +100,6 @@ namespace UnityEngine
 				obj.destroyed = true;
 		}
 
-		public static Object Instantiate (Object original)
-		{
-			Component c = original as Component;
-			GameObject source = c != null ? c.gameObject : original as GameObject;
-			if (source == null)
-				return (Object)original.MemberwiseClone ();
-			Transform t = source.transform;
-			return Instantiate (original, t.position, t.rotation);
-		}
-
 		/// <summary>Copies the whole hierarchy; fields that pointed into the original now point into the copy.</summary>
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
@@ -124,11 +114,6 @@ namespace UnityEngine
 			copy.transform.rotation = rotation;
 			EngineLoop.Wake (copy);
 			return comp != null ? map [comp] : copy;
-		}
-
-		public static T Instantiate<T> (T original) where T : Object
-		{
-			return (T)Instantiate ((Object)original);
 		}
 
 		static GameObject CloneTree (GameObject source, Transform parent, Dictionary<Object, Object> map)
@@ -194,10 +179,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject () : this ("New Game Object")
-		{
-		}
-
 		public GameObject (string name)
 		{
 			this.name = name;
@@ -224,11 +205,6 @@ namespace UnityEngine
 			EngineLoop.Wake (this);
 		}
 
-		public bool CompareTag (string t)
-		{
-			return tag == t;
-		}
-
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 
 		public Collider collider { get { return GetComponent<Collider> (); } }
@@ -245,9 +221,8 @@ namespace UnityEngine
 		public Component AddComponent (Type type)
 		{
 			foreach (RequireComponent req in type.GetCustomAttributes (typeof(RequireComponent), true))
-				foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-					if (needed != null && GetComponent (needed) == null)
-						AddComponent (needed);
+				if (GetComponent (req.component) == null)
+					AddComponent (req.component);
 			Component c = (Component)Activator.CreateInstance (type, true);
 			c.gameObject = this;
 			components.Add (c);
@@ -264,11 +239,6 @@ namespace UnityEngine
 		public Component GetComponent (Type type)
 		{
 			return components.FirstOrDefault (c => !c.destroyed && type.IsInstanceOfType (c));
-		}
-
-		public Component GetComponent (string type)
-		{
-			return components.FirstOrDefault (c => !c.destroyed && c.GetType ().Name == type);
 		}
 
 		public T[] GetComponents<T> ()
@@ -318,22 +288,12 @@ namespace UnityEngine
 			Messages.Send (GetComponentsInChildren<Transform> ().Select (t => t.gameObject), methodName, value ?? Messages.NoValue, options);
 		}
 
-		public void BroadcastMessage (string methodName, SendMessageOptions options)
-		{
-			BroadcastMessage (methodName, null, options);
-		}
-
 		public void SendMessageUpwards (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			var chain = new List<GameObject> ();
 			for (Transform t = transform; t != null; t = t.parent)
 				chain.Add (t.gameObject);
 			Messages.Send (chain, methodName, value ?? Messages.NoValue, options);
-		}
-
-		public void SendMessageUpwards (string methodName, SendMessageOptions options)
-		{
-			SendMessageUpwards (methodName, null, options);
 		}
 
 		public static GameObject Find (string name)
@@ -408,11 +368,6 @@ namespace UnityEngine
 			gameObject.components.Remove (this);
 		}
 
-		public bool CompareTag (string t)
-		{
-			return gameObject.tag == t;
-		}
-
 		public Renderer renderer { get { return gameObject.renderer; } }
 
 		public Collider collider { get { return gameObject.collider; } }
@@ -424,21 +379,6 @@ namespace UnityEngine
 		public T GetComponent<T> ()
 		{
 			return gameObject.GetComponent<T> ();
-		}
-
-		public Component GetComponent (Type type)
-		{
-			return gameObject.GetComponent (type);
-		}
-
-		public Component GetComponent (string type)
-		{
-			return gameObject.GetComponent (type);
-		}
-
-		public T[] GetComponents<T> ()
-		{
-			return gameObject.GetComponents<T> ();
 		}
 
 		public T GetComponentInChildren<T> ()
@@ -466,24 +406,9 @@ namespace UnityEngine
 			gameObject.SendMessage (methodName, value, options);
 		}
 
-		public void BroadcastMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			gameObject.BroadcastMessage (methodName, value, options);
-		}
-
-		public void BroadcastMessage (string methodName, SendMessageOptions options)
-		{
-			gameObject.BroadcastMessage (methodName, options);
-		}
-
 		public void SendMessageUpwards (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			gameObject.SendMessageUpwards (methodName, value, options);
-		}
-
-		public void SendMessageUpwards (string methodName, SendMessageOptions options)
-		{
-			gameObject.SendMessageUpwards (methodName, options);
 		}
 	}
 
@@ -581,17 +506,6 @@ namespace UnityEngine
 				c.done = true;
 		}
 
-		public void StopCoroutine (IEnumerator routine)
-		{
-			foreach (Coroutine c in EngineLoop.coroutines.Where (c => c.routine == routine))
-				c.done = true;
-		}
-
-		public void StopCoroutine (Coroutine routine)
-		{
-			routine.done = true;
-		}
-
 		public void StopAllCoroutines ()
 		{
 			foreach (Coroutine c in EngineLoop.coroutines.Where (c => c.owner == this))
@@ -620,7 +534,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal List<Transform> children = new List<Transform> ();
 		Transform parentTransform;
@@ -651,18 +565,11 @@ namespace UnityEngine
 			EngineLoop.Wake (gameObject);
 		}
 
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
 		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild (int index)
 		{
 			return children [index];
-		}
-
-		public IEnumerator GetEnumerator ()
-		{
-			return children.ToList ().GetEnumerator ();
 		}
 
 		public Transform Find (string path)
@@ -696,7 +603,6 @@ namespace UnityEngine
 		public Vector3 forward
 		{
 			get { return rotation * Vector3.forward; }
-			set { rotation = Quaternion.LookRotation (value); }
 		}
 
 		public Vector3 right { get { return rotation * Vector3.right; } }
@@ -724,22 +630,6 @@ namespace UnityEngine
 		public void Translate (Vector3 translation, Space relativeTo = Space.Self)
 		{
 			position += relativeTo == Space.Self ? TransformDirection (translation) : translation;
-		}
-
-		public void Translate (float x, float y, float z, Space relativeTo = Space.Self)
-		{
-			Translate (new Vector3 (x, y, z), relativeTo);
-		}
-
-		public void Rotate (Vector3 eulers, Space relativeTo = Space.Self)
-		{
-			Quaternion q = Quaternion.Euler (eulers);
-			rotation = relativeTo == Space.Self ? rotation * q : q * rotation;
-		}
-
-		public void Rotate (float x, float y, float z, Space relativeTo = Space.Self)
-		{
-			Rotate (new Vector3 (x, y, z), relativeTo);
 		}
 
 		public void LookAt (Vector3 worldPosition)

@@ -16,14 +16,16 @@ namespace UnityEngine
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
-		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 
-		public float this[int index]
+		// Closer than this counts as the same point: what the callers ask is whether a direction is zero.
+		internal const float Tiny = 1e-6f;
+
+		// 0, 1, 2 for x, y, z (the box cast walks the axes this way).
+		public float this[int axis]
 		{
-			get { return index == 0 ? x : index == 1 ? y : index == 2 ? z : throw new IndexOutOfRangeException("Invalid Vector3 index!"); }
-			set { if (index == 0) x = value; else if (index == 1) y = value; else if (index == 2) z = value; else throw new IndexOutOfRangeException("Invalid Vector3 index!"); }
+			get { return axis == 0 ? x : axis == 1 ? y : axis == 2 ? z : throw new IndexOutOfRangeException("axis " + axis + " is not 0, 1 or 2"); }
+			set { if (axis == 0) x = value; else if (axis == 1) y = value; else if (axis == 2) z = value; else throw new IndexOutOfRangeException("axis " + axis + " is not 0, 1 or 2"); }
 		}
 
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
@@ -38,7 +40,6 @@ namespace UnityEngine
 			else this = zero;
 		}
 
-		public void Scale(Vector3 scale) { x *= scale.x; y *= scale.y; z *= scale.z; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
 		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
@@ -62,23 +63,14 @@ namespace UnityEngine
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
 
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 d = target - current;
-			float m = d.magnitude;
-			if (m <= maxDistanceDelta || m == 0f) return target;
-			return current + d / m * maxDistanceDelta;
-		}
-
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 
-		// Equal when closer than 1e-5, as Unity compares.
-		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		// Equal when closer than Tiny.
+		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < Tiny * Tiny; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 
 		public override bool Equals(object other)
@@ -88,7 +80,7 @@ namespace UnityEngine
 			return x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z);
 		}
 
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
+		public override int GetHashCode() { return HashCode.Combine(x, y, z); }
 
 		public override string ToString()
 		{
@@ -106,20 +98,11 @@ namespace UnityEngine
 		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
 		public float sqrMagnitude { get { return x * x + y * y; } }
-		public float magnitude { get { return Mathf.Sqrt(sqrMagnitude); } }
 
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
-		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
 
-		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < Vector3.Tiny * Vector3.Tiny; }
 		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
-
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 
 		public override bool Equals(object other)
 		{
@@ -128,7 +111,7 @@ namespace UnityEngine
 			return x.Equals(v.x) && y.Equals(v.y);
 		}
 
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
+		public override int GetHashCode() { return HashCode.Combine(x, y); }
 
 		public override string ToString()
 		{
@@ -141,16 +124,6 @@ namespace UnityEngine
 		public float x, y, z, w;
 
 		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-
-		public static implicit operator Vector4(Vector3 v) { return new Vector4(v.x, v.y, v.z, 0f); }
-		public static implicit operator Vector3(Vector4 v) { return new Vector3(v.x, v.y, v.z); }
-		public static implicit operator Vector4(Vector2 v) { return new Vector4(v.x, v.y, 0f, 0f); }
-		public static implicit operator Vector2(Vector4 v) { return new Vector2(v.x, v.y); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
-		}
 	}
 
 	public struct Quaternion
@@ -182,9 +155,6 @@ namespace UnityEngine
 				2f * (xz - wy) * v.x + 2f * (yz + wx) * v.y + (1f - 2f * (xx + yy)) * v.z);
 		}
 
-		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
-
 		public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 
 		public static Quaternion Inverse(Quaternion q)
@@ -206,8 +176,6 @@ namespace UnityEngine
 		{
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		}
-
-		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
@@ -276,14 +244,6 @@ namespace UnityEngine
 			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
 		}
 
-		// Degrees between the two rotations, 0 to 180.
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			Quaternion r = Inverse(Normalize(a)) * Normalize(b);
-			double v = Math.Sqrt((double)r.x * r.x + (double)r.y * r.y + (double)r.z * r.z);
-			return (float)(2.0 * Math.Atan2(v, Math.Abs((double)r.w)) * 180.0 / Math.PI);
-		}
-
 		static Quaternion Normalize(Quaternion q)
 		{
 			float n = Mathf.Sqrt(Dot(q, q));
@@ -298,7 +258,7 @@ namespace UnityEngine
 			return x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
 		}
 
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
+		public override int GetHashCode() { return HashCode.Combine(x, y, z, w); }
 
 		public override string ToString()
 		{
@@ -314,7 +274,6 @@ namespace UnityEngine
 		public const float Rad2Deg = 180f / PI;
 
 		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Acos(float f) { return (float)Math.Acos(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
@@ -324,7 +283,6 @@ namespace UnityEngine
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static int Max(int a, int b) { return a > b ? a : b; }
 
 		// Round half to even, as Unity does (2.5 -> 2, 3.5 -> 4).
 		public static float Round(float f) { return (float)Math.Round(f); }
@@ -352,7 +310,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1f; }
 
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
@@ -361,13 +318,6 @@ namespace UnityEngine
 		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
 		public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
 
-		public static bool operator ==(Color x, Color y)
-		{
-			float dr = x.r - y.r, dg = x.g - y.g, db = x.b - y.b, da = x.a - y.a;
-			return dr * dr + dg * dg + db * db + da * da < 9.99999944E-11f;
-		}
-		public static bool operator !=(Color x, Color y) { return !(x == y); }
-
 		public override bool Equals(object other)
 		{
 			if (!(other is Color)) return false;
@@ -375,7 +325,7 @@ namespace UnityEngine
 			return r.Equals(c.r) && g.Equals(c.g) && b.Equals(c.b) && a.Equals(c.a);
 		}
 
-		public override int GetHashCode() { return r.GetHashCode() ^ (g.GetHashCode() << 2) ^ (b.GetHashCode() >> 2) ^ (a.GetHashCode() >> 1); }
+		public override int GetHashCode() { return HashCode.Combine(r, g, b, a); }
 
 		public override string ToString()
 		{
@@ -393,12 +343,7 @@ namespace UnityEngine
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }
 
 		public override bool Equals(object other) { return other is Rect && this == (Rect)other; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (width.GetHashCode() << 2) ^ (y.GetHashCode() >> 2) ^ (height.GetHashCode() >> 1); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-		}
+		public override int GetHashCode() { return HashCode.Combine(x, y, width, height); }
 	}
 
 	public struct Ray
@@ -406,13 +351,9 @@ namespace UnityEngine
 		Vector3 _direction;
 
 		public Vector3 origin;
-		public Vector3 direction { get { return _direction; } set { _direction = value.normalized; } }
+		public Vector3 direction { get { return _direction; } }
 
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; _direction = direction.normalized; }
-
-		public Vector3 GetPoint(float distance) { return origin + _direction * distance; }
-
-		public override string ToString() { return string.Format("Origin: {0}, Dir: {1}", origin, _direction); }
 	}
 
 	public static class Random
@@ -421,11 +362,5 @@ namespace UnityEngine
 
 		// min inclusive, max exclusive (min when max <= min).
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-
-		// Both ends inclusive.
-		public static float Range(float min, float max)
-		{
-			return min + (max - min) * (float)(generator.Next(0, int.MaxValue) / (double)(int.MaxValue - 1));
-		}
 	}
 }

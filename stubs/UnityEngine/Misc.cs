@@ -22,19 +22,7 @@ namespace UnityEngine
 			Console.Error.WriteLine ("Error: " + message);
 		}
 
-		public static void DrawLine (Vector3 start, Vector3 end)
-		{
-		}
-
 		public static void DrawLine (Vector3 start, Vector3 end, Color color)
-		{
-		}
-
-		public static void DrawRay (Vector3 start, Vector3 dir)
-		{
-		}
-
-		public static void DrawRay (Vector3 start, Vector3 dir, Color color)
 		{
 		}
 	}
@@ -93,10 +81,7 @@ namespace UnityEngine
 
 	public enum FullScreenMovieControlMode
 	{
-		Full,
-		Minimal,
-		CancelOnInput,
-		Hidden
+		CancelOnInput
 	}
 
 	/// <summary>No movie is shown: the ones asked for are recorded in playedMovies.</summary>
@@ -105,7 +90,7 @@ namespace UnityEngine
 		/// <summary>Stand-in only: every movie given to PlayFullScreenMovie, in order.</summary>
 		public static List<string> playedMovies = new List<string> ();
 
-		public static void PlayFullScreenMovie (string path, Color bgColor, FullScreenMovieControlMode controlMode = FullScreenMovieControlMode.Full)
+		public static void PlayFullScreenMovie (string path, Color bgColor, FullScreenMovieControlMode controlMode)
 		{
 			playedMovies.Add (path);
 		}
@@ -114,16 +99,12 @@ namespace UnityEngine
 	public enum PrimitiveType
 	{
 		Sphere,
-		Capsule,
-		Cylinder,
 		Cube,
-		Plane,
-		Quad
+		Plane
 	}
 
 	public enum Space
 	{
-		World,
 		Self
 	}
 
@@ -150,15 +131,15 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>AddComponent adds the named components first when they are missing.</summary>
+	/// <summary>AddComponent adds the named component first when it is missing.</summary>
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		internal readonly Type component;
 
 		public RequireComponent (Type requiredComponent)
 		{
-			m_Type0 = requiredComponent;
+			component = requiredComponent;
 		}
 	}
 }

@@ -7,10 +7,7 @@ namespace UnityEngine
 {
 	public enum ForceMode
 	{
-		Force = 0,
-		Impulse = 1,
-		VelocityChange = 2,
-		Acceleration = 5
+		Force
 	}
 
 	/// <summary>A collider without a shape of its own is a point at its transform.</summary>
@@ -160,7 +157,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Forces change the recorded velocity (mass-scaled, one 0.02 s step for Force); nothing integrates it.</summary>
+	/// <summary>Forces change the recorded velocity (mass-scaled, one 0.02 s step, as ForceMode.Force does); nothing integrates it.</summary>
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity = Vector3.zero;
@@ -170,20 +167,7 @@ namespace UnityEngine
 		{
 			if (isKinematic)
 				return;
-			switch (mode) {
-			case ForceMode.Force:
-				velocity += force * 0.02f / mass;
-				break;
-			case ForceMode.Acceleration:
-				velocity += force * 0.02f;
-				break;
-			case ForceMode.Impulse:
-				velocity += force / mass;
-				break;
-			default:
-				velocity += force;
-				break;
-			}
+			velocity += force * 0.02f / mass;
 		}
 
 		/// <summary>Pushes away from the explosion (its centre lowered by upwardsModifier), falling off linearly to nothing at the radius; radius 0 pushes at full force.</summary>
@@ -265,12 +249,6 @@ namespace UnityEngine
 			return Cast (origin, direction, maxDistance, layerMask, out hitInfo);
 		}
 
-		public static bool Raycast (Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Cast (ray.origin, ray.direction, maxDistance, layerMask, out hit);
-		}
-
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			return Cast (ray.origin, ray.direction, maxDistance, layerMask, out hitInfo);
@@ -280,11 +258,6 @@ namespace UnityEngine
 		{
 			RaycastHit hit;
 			return Cast (start, end - start, Vector3.Distance (start, end), layerMask, out hit);
-		}
-
-		public static bool Linecast (Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast (start, end - start, Vector3.Distance (start, end), layerMask, out hitInfo);
 		}
 
 		/// <summary>Every collider whose volume touches the sphere.</summary>

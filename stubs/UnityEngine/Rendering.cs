@@ -5,12 +5,7 @@ namespace UnityEngine
 {
 	public enum HideFlags
 	{
-		None = 0,
-		HideInHierarchy = 1,
-		HideInInspector = 2,
-		DontSave = 4,
-		NotEditable = 8,
-		HideAndDontSave = 13
+		HideAndDontSave
 	}
 
 	/// <summary>The screen size (pixels) and density (dots an inch), settable by the host.</summary>
@@ -120,13 +115,11 @@ namespace UnityEngine
 		public Vector2 mainTextureOffset
 		{
 			get { return GetTextureOffset ("_MainTex"); }
-			set { SetTextureOffset ("_MainTex", value); }
 		}
 
 		public Vector2 mainTextureScale
 		{
 			get { return GetTextureScale ("_MainTex"); }
-			set { SetTextureScale ("_MainTex", value); }
 		}
 
 		public float GetFloat (string propertyName)
@@ -171,7 +164,6 @@ namespace UnityEngine
 	/// <summary>material gives this renderer its own copy of sharedMaterial on first use (a new Material when there is none); assigning material sets it as is.</summary>
 	public class Renderer : Component
 	{
-		public bool enabled { get; set; } = true;
 		bool ownMaterial;
 
 		public Material sharedMaterial { get; set; }
@@ -201,57 +193,37 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>Records the positions, widths and colours it is given.</summary>
+	/// <summary>Draws nothing, and keeps nothing of what it is given: nothing reads it back.</summary>
 	public class LineRenderer : Renderer
 	{
-		public Vector3[] positions = new Vector3[0];
-		public float startWidth = 1f, endWidth = 1f;
-		public Color startColor = Color.white, endColor = Color.white;
-
 		public void SetVertexCount (int count)
 		{
-			System.Array.Resize (ref positions, count);
 		}
 
 		public void SetPosition (int index, Vector3 position)
 		{
-			positions [index] = position;
 		}
 
 		public void SetWidth (float start, float end)
 		{
-			startWidth = start;
-			endWidth = end;
 		}
 
 		public void SetColors (Color start, Color end)
 		{
-			startColor = start;
-			endColor = end;
-		}
-
-		internal override void ResetClone ()
-		{
-			base.ResetClone ();
-			positions = (Vector3[])positions.Clone ();
 		}
 	}
 
 	/// <summary>Immediate-mode drawing, recorded: every vertex given between Begin and End, with the colour current at the time.</summary>
 	public static class GL
 	{
-		public const int TRIANGLES = 4;
-		public const int QUADS = 7;
 		public const int LINES = 1;
 
-		public static int mode;
 		public static List<Vector3> vertices = new List<Vector3> ();
 		public static List<Color> colors = new List<Color> ();
 		static Color current = UnityEngine.Color.white;
 
 		public static void Begin (int drawMode)
 		{
-			mode = drawMode;
 		}
 
 		public static void End ()
