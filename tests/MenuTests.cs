@@ -328,8 +328,8 @@ public class MenuTests : GameTest
 		MissionAccomplished.assassinationAccomplished = true;
 		EngineLoop.Run (3.5f);
 		Assert.True (MissionAccomplished.showWinWindow);
-		int collected = GameScore.score;
-		Assert.True (collected > 0);
+		// 200 for the heavy thug, 500 for each of no damage, undetected and all enemies, 100 for one weapon.
+		Assert.Equal (1800, GameScore.score);
 
 		EngineLoop.Reset ();
 		Application.LoadLevel ("[4]Campaign");
@@ -338,10 +338,11 @@ public class MenuTests : GameTest
 		UILabel coins = Place<GetPlayerCoins> ("Coins", s => Add<UILabel> (s.gameObject)).GetComponent<UILabel> ();
 		EngineLoop.Frame (0.05f);
 
-		Assert.Equal (collected.ToString (), score.text);
-		Assert.Equal ((collected / 5).ToString (), earned.text);
-		Assert.Equal ((500 + collected / 5).ToString (), coins.text);
-		Assert.Equal (500 + collected / 5, Saved ().MagnifiCENTS);
+		// A coin for every 5 points.
+		Assert.Equal ("1800", score.text);
+		Assert.Equal ("360", earned.text);
+		Assert.Equal ("860", coins.text);
+		Assert.Equal (860, Saved ().MagnifiCENTS);
 
 		// The next level's score starts from nothing.
 		GameScore.Instance.Enemies.Add (1);

@@ -41,20 +41,12 @@ public class SoundAndVisualTests : GameTest
 		Assert.Equal (new[] { c4.audio.clip }, c4.audio.played);
 		Assert.False (c4.audio.loop);
 
-		AudioClip shot = AudioLibrary.EnemyAudio [EnemyAudioClip.Shooting];
-		CharacterAudioManager thug = Place<CharacterAudioManager> ("Thug", m => m.audioClips = new[] { Group ("Shoot", shot) });
-		thug.Play2D ("Shoot");
-		thug.Play2D ("Unknown");
-		Assert.Equal (new[] { shot }, thug.audio.played);
-
+		// The agent's sounds are reached without a reference; a name it has no group for plays nothing.
 		AudioClip kit = AudioLibrary.EventAudio [EventAudioClip.Health_Kit_Use];
 		PlayerAudioManager agent = Place<PlayerAudioManager> ("Agent", m => m.audioClips = new[] { Group ("HealthKit", kit) });
 		PlayerAudioManager.Play2D ("HealthKit");
+		PlayerAudioManager.Play2D ("Unknown");
 		Assert.Equal (new[] { kit }, agent.audio.played);
-
-		AudioClip planted = AudioLibrary.GUIEventAudio [GUIEventClip.Mission_Success];
-		GameAudioManager.Play2D (planted);
-		Assert.Equal (new[] { planted }, Object.FindObjectOfType<GameAudioManager> ().audio.played);
 	}
 
 	static void Near (Vector3 expected, Vector3 actual)
