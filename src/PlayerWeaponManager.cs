@@ -41,9 +41,10 @@ public class PlayerWeaponManager : MonoBehaviour
 			if (weapon.WeaponSkils.ContainsKey("DanoAtaque"))
 				target.SendMessage("ApplyDamage", weapon.WeaponSkils["DanoAtaque"], SendMessageOptions.DontRequireReceiver);
 			if (weapon.WeaponSkils.ContainsKey("Funcion")) {
-				target.SendMessage("IgnorePlayer", (float)weapon.WeaponSkils["Funcion"], SendMessageOptions.DontRequireReceiver);
+				float seconds = weapon.WeaponSkils["Funcion"];
+				target.SendMessage("IgnorePlayer", seconds, SendMessageOptions.DontRequireReceiver);
 				if (weapon.WeaponName == "BaconBomb")
-					target.SendMessage("BaconBombAttack", (float)weapon.WeaponSkils["Funcion"], SendMessageOptions.DontRequireReceiver);
+					target.SendMessage("BaconBombAttack", seconds, SendMessageOptions.DontRequireReceiver);
 			}
 			bullets[weaponID]--;
 		}
