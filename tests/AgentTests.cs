@@ -133,21 +133,22 @@ public class AgentTests : GameTest
 		EngineLoop.Run (0.5f);
 		Assert.Equal (1.05f, agent.transform.position.x - x, 0.1f);
 		// The run button held runs; released, the agent walks again; the stop button held stops it.
+		GUIManager gui = Gui ();
 		x = agent.transform.position.x;
-		Gui ().runButton.SendMessage ("OnPress", true);
+		gui.runButton.SendMessage ("OnPress", true);
 		EngineLoop.Run (0.5f);
 		Assert.Equal (1.65f, agent.transform.position.x - x, 0.1f);
 		Assert.Equal (1.1f, agent.animator.GetFloat ("Speed"));
-		Gui ().runButton.SendMessage ("OnPress", false);
+		gui.runButton.SendMessage ("OnPress", false);
 		EngineLoop.Frame (0.05f);
 		x = agent.transform.position.x;
 		EngineLoop.Run (0.5f);
 		Assert.Equal (1.05f, agent.transform.position.x - x, 0.1f);
-		Gui ().stopButton.SendMessage ("OnPress", true);
+		gui.stopButton.SendMessage ("OnPress", true);
 		EngineLoop.Frame (0.05f);
 		x = agent.transform.position.x;
 		EngineLoop.Run (0.5f);
-		Gui ().stopButton.SendMessage ("OnPress", false);
+		gui.stopButton.SendMessage ("OnPress", false);
 		Assert.Equal (x, agent.transform.position.x);
 	}
 
