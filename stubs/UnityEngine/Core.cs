@@ -27,11 +27,6 @@ namespace UnityEngine
 			set { objectName = value; }
 		}
 
-		public override string ToString ()
-		{
-			return name + " (" + GetType ().Name + ")";
-		}
-
 		public static implicit operator bool (Object o)
 		{
 			return !ReferenceEquals (o, null) && !o.destroyed;
@@ -724,12 +719,13 @@ namespace UnityEngine
 		internal static void Send (IEnumerable<GameObject> targets, string name, object value, SendMessageOptions options)
 		{
 			bool answered = false;
-			foreach (GameObject go in targets.ToList ())
+			List<GameObject> list = targets.ToList ();
+			foreach (GameObject go in list)
 				foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour> ())
 					if (!b.destroyed && go.activeInHierarchy)
 						answered |= Call (b, name, value);
 			if (!answered && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError ("SendMessage " + name + " has no receiver!");
+				Debug.LogError ("no script on " + list[0].name + " answers " + name);
 		}
 	}
 

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's math types (stubs/UnityEngine): Vector2/3/4, Quaternion, Mathf, Color, Rect, Ray, Random; left-handed, Y up, Z forward, Euler order Z, X, Y.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -36,7 +35,7 @@ namespace UnityEngine
 		public void Normalize()
 		{
 			float m = magnitude;
-			if (m > 1E-05f) this = this / m;
+			if (m > Tiny) this = this / m;
 			else this = zero;
 		}
 
@@ -81,11 +80,6 @@ namespace UnityEngine
 		}
 
 		public override int GetHashCode() { return HashCode.Combine(x, y, z); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 
 	public struct Vector2
@@ -112,11 +106,6 @@ namespace UnityEngine
 		}
 
 		public override int GetHashCode() { return HashCode.Combine(x, y); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-		}
 	}
 
 	public struct Vector4
@@ -247,7 +236,7 @@ namespace UnityEngine
 		static Quaternion Normalize(Quaternion q)
 		{
 			float n = Mathf.Sqrt(Dot(q, q));
-			if (n < 1E-05f) return identity;
+			if (n < Vector3.Tiny) return identity;
 			return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
 		}
 
@@ -259,11 +248,6 @@ namespace UnityEngine
 		}
 
 		public override int GetHashCode() { return HashCode.Combine(x, y, z, w); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
-		}
 	}
 
 	public static class Mathf
@@ -316,7 +300,7 @@ namespace UnityEngine
 		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-		public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
+		public static Color yellow { get { return new Color(1f, 1f, 0f, 1f); } }
 
 		public override bool Equals(object other)
 		{
@@ -326,11 +310,6 @@ namespace UnityEngine
 		}
 
 		public override int GetHashCode() { return HashCode.Combine(r, g, b, a); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 
 	public struct Rect
