@@ -530,6 +530,7 @@ public class AgentABehaviour : MonoBehaviour
     /// </summary>
     void SetThugMask(int t)
     {
+        CancelInvoke("RemoveThugMask");
         if (t > 0)
         {
             usingThugMask = true;

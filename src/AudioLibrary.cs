@@ -36,7 +36,7 @@ public class AudioLibrary : MonoBehaviour {
 		EnemyAudio.Add(EnemyAudioClip.Dog_Die_Throwing_Knife, (AudioClip) Resources.Load("Audio/Fx/Enemies/Dogs/Audio_Dog _gets _Throwing Knife"));
 		EnemyAudio.Add(EnemyAudioClip.Drone_Assaulting, (AudioClip) Resources.Load("Audio/Fx/Enemies/Drones and Turrets/Audio_Drone_Attack _Assaulting"));
 		EnemyAudio.Add(EnemyAudioClip.Drone_Exploding, (AudioClip) Resources.Load("Audio/Fx/Enemies/Drones and Turrets/Audio_Drone_Die_explosion"));
-		EnemyAudio.Add(EnemyAudioClip.Drone_Get_Throwing_Knife, (AudioClip) Resources.Load("Audio_Drone_gets_Throwing Knife"));
+		EnemyAudio.Add(EnemyAudioClip.Drone_Get_Throwing_Knife, (AudioClip) Resources.Load("Audio/Fx/Enemies/Drones and Turrets/Audio_Drone_gets_Throwing Knife"));
 		EnemyAudio.Add(EnemyAudioClip.Drone_Shooting, (AudioClip) Resources.Load("Audio/Fx/Enemies/Drones and Turrets/Audio_Drone_Attack_Shot"));
 		EnemyAudio.Add(EnemyAudioClip.Electrocuted, (AudioClip) Resources.Load("Audio/Fx/Enemies/Thugs/Audio_GenericThug_Die_Electrocution"));
 		EnemyAudio.Add(EnemyAudioClip.Heavy_Thug_Melee_Attack, (AudioClip) Resources.Load("Audio/Fx/Enemies/Thugs/Audio_HeavyThug_Attack_Melee"));

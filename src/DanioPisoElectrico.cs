@@ -58,6 +58,12 @@ public class DanioPisoElectrico : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.1f);
 		
+		// A character destroyed meanwhile takes no hit, and the trap is free again.
+		if(!c)
+		{
+			isActivated=false;
+			yield break;
+		}
 		c.gameObject.SendMessage("SetWhoHurtMe","PisoElectrico",SendMessageOptions.DontRequireReceiver);
 		c.gameObject.SendMessage("ApplyDamage",DamageValue,SendMessageOptions.DontRequireReceiver);
 		c.gameObject.SendMessage("DieIdentify",1,SendMessageOptions.DontRequireReceiver);

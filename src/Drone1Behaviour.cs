@@ -95,9 +95,10 @@ public class Drone1Behaviour : EnemyBehavoiur {
 							Vision.Target.SendMessage ("SetTarget", transform);
 							BattleController.SwithTurn ();
 						} else {
-							// The timers are not reset here. Starting from Turns 2, the next frame
-							// sees Turns 1 with the timer still past TurnDuration and switches the
-							// turn.
+							// With an action left, the next frame shoots again on this turn.
+							figthIntervalAnim = 0;
+							figthIntervalTurn = 0;
+							Fighting = false;
 							Turns--;
 						}
 				} 

@@ -631,17 +631,20 @@ public class EnemyBehavoiur : MonoBehaviour
 		{
 			GameObject.Find("VFXManager").BroadcastMessage("ShowVFX", this, SendMessageOptions.DontRequireReceiver);
 
-			// Exploding types are scored here directly, without going through the Die coroutine's
-			// layer guard.
+			// Exploding types are scored here only when their VFX has hidden them, as the Die
+			// coroutine, which scores the others once, never runs on a hidden enemy.
 			if(EnemyType == Enemies.Drone1 ||
                 EnemyType == Enemies.Drone2 ||
                 EnemyType == Enemies.Turret ||
                (GameManager.AA.ActualLevelID > 8 && EnemyType == Enemies.Dog2))
 			{
 				audioManager.Play2D("Exploding");
-                GameManager.AA.KilledEnemies ++;
-                if (character == Characters.Drone1 || character == Characters.Drone2) { GameManager.AA.Achievements[36] = true; }
-                GameScore.Instance.ScoreKiller((int)character, weaponID);
+				if (!gameObject.activeSelf)
+				{
+                    GameManager.AA.KilledEnemies ++;
+                    if (character == Characters.Drone1 || character == Characters.Drone2) { GameManager.AA.Achievements[36] = true; }
+                    GameScore.Instance.ScoreKiller((int)character, weaponID);
+				}
 			}
 			state = EnemyState.Die;
 		}

@@ -151,7 +151,7 @@ public class GenericThugBehaviour : EnemyBehavoiur
 	{
 		Base_Weapon baseWeapon = weapon.GetComponent<WeaponManager>().base_weapon;
 		Vector3 targetDirecction = Vision.Target.position;
-		Vector3 shootDirection = (baseWeapon.ShootPoint.position - targetDirecction).normalized;
+		Vector3 shootDirection = (targetDirecction - baseWeapon.ShootPoint.position).normalized;
 
 		if (baseWeapon.effectName != null)
 		{

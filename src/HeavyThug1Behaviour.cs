@@ -108,8 +108,10 @@ public class HeavyThug1Behaviour : EnemyBehavoiur
 					}
 					else
 					{
-						// With actions left, the turn timer is not reset, so each following frame
-						// uses up another action until one is left.
+						// With an action left, the next frame fights again on this turn.
+						figthIntervalAnim = 0;
+						figthIntervalTurn = 0;
+						Fighting = false;
 						Turns--;
 					}
 				}
@@ -138,7 +140,7 @@ public class HeavyThug1Behaviour : EnemyBehavoiur
 	{
 		Base_Weapon baseWeapon = weapon.GetComponent<WeaponManager>().base_weapon;
 		Vector3 targetDirecction = Vision.Target.position;
-		Vector3 shootDirection = (baseWeapon.ShootPoint.position - targetDirecction).normalized;
+		Vector3 shootDirection = (targetDirecction - baseWeapon.ShootPoint.position).normalized;
 
 		if (baseWeapon.effectName != null)
 		{

@@ -37,14 +37,15 @@ public class Intro : MonoBehaviour {
             names = QualitySettings.names;
             if (names != null && names.Length >= 4)
             {
-                // Tiers: 4+ cores with over 1500 MB gives 4, and 4+ cores with 801-1500 MB gives
+                // Tiers: 4+ cores with over 1500 MB gives 4 (3 where there are only four levels),
+                // and 4+ cores with 801-1500 MB gives
                 // 3. 2-3 cores with over 800 MB gives 2, and 800 MB or less gives 1. Anything
                 // else, such as one core with over 800 MB, gives 0. Passing true also applies the
                 // expensive changes.
                 if (processorCount >= 4 && systemMemorySize > 1500)
                 {
-                    QualitySettings.SetQualityLevel(4, true);
-                    Debug.Log("Quality Settings: " + names[4] + " " + processorCount + " " + systemMemorySize + "Mb");
+                    QualitySettings.SetQualityLevel(Mathf.Min(4, names.Length - 1), true);
+                    Debug.Log("Quality Settings: " + names[Mathf.Min(4, names.Length - 1)] + " " + processorCount + " " + systemMemorySize + "Mb");
                 }
                 else if (processorCount >= 4 && systemMemorySize <= 1500 && systemMemorySize > 800)
                 {

@@ -55,9 +55,9 @@ public class MissionAccomplished : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Levels DM_4, DM_8 and DM_12 need both assassination and demolition to win, and a loss there
-	/// also forces the tactic view. Other levels win on assassination before time runs out and lose
-	/// when time runs out without it.
+	/// Levels DM_4, DM_8 and DM_12 need both assassination and demolition to win, lose when time
+	/// runs out with either undone, and a loss there also forces the tactic view. Other levels win
+	/// on assassination before time runs out and lose when time runs out without it.
 	/// </summary>
 	public void DetectMissions ()
 	{
@@ -69,7 +69,7 @@ public class MissionAccomplished : MonoBehaviour
 					showWinWindow = true;
 				}		
 				
-			} else if (assassinationAccomplished == false && timeFinished == true) {		
+			} else if ((assassinationAccomplished == false || demolitionAccomplished == false) && timeFinished == true) {		
 				ActivateTimer ("Loser");
 				if (activateScreen == true && showLoseWindow == false) {
 					showLoseWindow = true;

@@ -19,8 +19,8 @@ public class RedDogExplotion : MonoBehaviour {
             if (activate)
             {
                 // Starts a new coroutine every frame while active. Each one waits 0.1 s, then
-                // writes one shininess value.
-                StartCoroutine(ShowExplotionEffect());
+                // writes one shininess value. Started by name, so StopCoroutine below stops them.
+                StartCoroutine("ShowExplotionEffect");
             }
             else
             {

@@ -83,8 +83,8 @@ public class TurretBehaviour : EnemyBehavoiur {
 
         Vector3 vTargetPosition = Vision.Target.position;
         Vector3 shootPointPosition = enemyWeapon.ShootPoint.position;
-        // Points from the target to the shoot point, so the effect faces away from the target.
-        Vector3 effectDir = (enemyWeapon.ShootPoint.position - vTargetPosition).normalized;
+        // Points from the shoot point to the target, so the effect faces the target.
+        Vector3 effectDir = (vTargetPosition - enemyWeapon.ShootPoint.position).normalized;
 
         if (enemyWeapon.effectName != null)
         {

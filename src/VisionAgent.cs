@@ -298,6 +298,7 @@ public class VisionAgent : MonoBehaviour {
 	void SetNewPlayer(Transform _target)
 	{
 		StopAllCoroutines ();
+		checkRange = false;
 		ignoring = false;
 		target = _target;
 		battle_Agent.OnBattleEnter ();

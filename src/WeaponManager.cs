@@ -27,7 +27,7 @@ public class WeaponManager : MonoBehaviour
 			return;
 
 		if (base_weapon.effectName != null)
-			PoolManager.Pools["Particles"].Spawn(base_weapon.effectName, base_weapon.ShootPoint.position, Quaternion.LookRotation((base_weapon.ShootPoint.position - target.position).normalized));
+			PoolManager.Pools["Particles"].Spawn(base_weapon.effectName, base_weapon.ShootPoint.position, Quaternion.LookRotation((target.position - base_weapon.ShootPoint.position).normalized));
 
 		target.SendMessage("SetWhoHurtMe", base_weapon.WeaponName.ToString(), SendMessageOptions.DontRequireReceiver);
 		target.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);

@@ -247,6 +247,13 @@ public class AgentTests : GameTest
 		Assert.True (thug.Health <= 0);
 		Assert.Null (agent.Target);
 		Assert.Equal (1, GameManager.AA.GarroteKill);
+
+		// Taken on (SetNewPlayer) while it waits for the agent to come in range, a thug stops waiting.
+		GenericThugBehaviour far = Thug (new Vector3 (0, 0, 15), 180, 4);
+		EngineLoop.Frame (0.05f);
+		far.SendMessage ("SetPlayer", agent.transform);
+		far.SendMessage ("SetNewPlayer", agent.transform);
+		Assert.False (far.Vision.CheckRange);
 	}
 
 	[Fact]
@@ -300,5 +307,12 @@ public class AgentTests : GameTest
 		Assert.Equal (6, GameManager.AA.Player.ActualHP);
 		EngineLoop.Run (1.5f);
 		Assert.False (agent.usingThugMask);
+
+		// Put on again while on, it comes off 5 s after the second time, not the first.
+		agent.SendMessage ("SetThugMask", 5);
+		EngineLoop.Run (3f);
+		agent.SendMessage ("SetThugMask", 5);
+		EngineLoop.Run (3f);
+		Assert.True (agent.usingThugMask);
 	}
 }

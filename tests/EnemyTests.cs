@@ -83,6 +83,13 @@ public class EnemyTests : GameTest
 			Play (1f);
 			Assert.True (Turn (agent));
 			Assert.Equal (50 - (int)Value (type, "Attack1_Damage"), GameManager.AA.Player.ActualHP);
+
+			// With the agent's back to them they fire twice before passing the turn.
+			Scene ();
+			AgentAt (new Vector3 (3, 0, 3), 180);
+			enemy = Enemy (type, new Vector3 (3, 0, 7), 180);
+			Play (0.5f + (type == Enemies.Turret ? 3f : BattleController.TurnDuration));
+			Assert.Equal (50 - 2 * (int)Value (type, "Attack1_Damage"), GameManager.AA.Player.ActualHP);
 		}
 	}
 
@@ -277,6 +284,18 @@ public class EnemyTests : GameTest
 		Assert.False (root);
 		Assert.False (blood.activeSelf);
 		Assert.Equal (1, GameManager.AA.KilledEnemies);
+
+		// A turret killed where no VFX hides it is counted once, and a hit on the body adds nothing.
+		EnemyBehavoiur turret = Enemy (Enemies.Turret, new Vector3 (-5, 0, 5), 0);
+		root = turret.transform.parent.gameObject;
+		Play (0.1f);
+		turret.SendMessage ("ApplyDamage", 10);
+		Play (0.1f);
+		turret.SendMessage ("ApplyDamage", 10);
+		Play (0.1f);
+		Assert.Equal (2, GameManager.AA.KilledEnemies);
+		Play (4f);
+		Assert.False (root);
 	}
 
 	// J23: the electric floor hurts the agent standing on it; hacked (_Time > 0) it hurts the enemy

@@ -193,7 +193,7 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void DemolitionLevelLostWhenTheClockRunsOutWithoutTheKill ()
+	public void DemolitionLevelLostWhenTheClockRunsOutWithAMissionUndone ()
 	{
 		Level (12);
 		GamePlayManager.InGameScreen = InGameScreens.Game;
@@ -203,6 +203,18 @@ public class MissionTests : GameTest
 		Assert.True (MissionAccomplished.showLoseWindow);
 		Assert.False (MissionAccomplished.showWinWindow);
 		Assert.Equal (InGameScreens.Tactic, GamePlayManager.InGameScreen);
+
+		// The kill without the demolition: the clock runs on to the loss.
+		EngineLoop.Reset ();
+		Level (12);
+		GamePlayManager.InGameScreen = InGameScreens.Game;
+		Place<Timer> ("Clock", t => t.levelTime = 1f);
+		ObjectiveBehaviour target = Objective ();
+		EngineLoop.Frame (0.05f);
+		Hit (target, 6, "Garrote");
+		EngineLoop.Run (4.2f);
+		Assert.True (MissionAccomplished.showLoseWindow);
+		Assert.False (MissionAccomplished.showWinWindow);
 	}
 
 	/// <summary>The tutorial level: its dialog (ending a section at line 2) and its zones.</summary>
