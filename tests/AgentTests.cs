@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J12–J16: tactic screen, route, the agent's fights, consumables.</summary>
+/// <summary>The tactic screen, route, the agent's fights, consumables.</summary>
 public class AgentTests : GameTest
 {
 	/// <summary>A level with the save built; the agent at the origin facing +z on the route.</summary>

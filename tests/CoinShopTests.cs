@@ -3,7 +3,7 @@ using Prime31;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J10: the coin shop (IAPManager) on the billing, ads and Facebook stand-ins.</summary>
+/// <summary>The coin shop (IAPManager) on the billing, ads and Facebook stand-ins.</summary>
 public class CoinShopTests : GameTest, IDisposable
 {
 	GameObject panel, confirm, yes, no, video, share;

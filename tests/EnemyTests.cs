@@ -46,7 +46,7 @@ public class EnemyTests : GameTest
 		return GameManager.AA.Levels [0].EnemyValues [type.ToString ()] [key];
 	}
 
-	// J18: the shooting thug and the dog strike on their animation's "Attack" event and end their
+	// The shooting thug and the dog strike on their animation's "Attack" event and end their
 	// turn on "End"; the agent facing them gets one attack.
 	[Fact]
 	public void EventDrivenEnemiesStrikeOnTheirAnimationEvents ()
@@ -66,7 +66,7 @@ public class EnemyTests : GameTest
 		}
 	}
 
-	// J18: the heavy thug and the turret shoot as their turn's fight starts, the drone through its
+	// The heavy thug and the turret shoot as their turn's fight starts, the drone through its
 	// weapon (Shoot(damage)); the turn passes after TurnDuration (the turret: 3 s).
 	[Fact]
 	public void TimedShootersFireAtTheTurnStartThenPassIt ()
@@ -93,7 +93,7 @@ public class EnemyTests : GameTest
 		}
 	}
 
-	// J18: the heavy thug, the red dog and the assault drone, seen beyond their first range, rush
+	// The heavy thug, the red dog and the assault drone, seen beyond their first range, rush
 	// in and strike with their second attack at attackTime; the turn passes at endTime.
 	[Fact]
 	public void RushersCloseInAndStrikeWithTheirSecondAttack ()
@@ -112,7 +112,7 @@ public class EnemyTests : GameTest
 		}
 	}
 
-	// J18, J19: the red dog and the assault drone, already within their first range, glow for
+	// The red dog and the assault drone, already within their first range, glow for
 	// 1.5 s, then blow up: the agent takes their first attack and they die of the explosion,
 	// counted once with their achievement; the drone's VFX hides it, the red dog's body flashes for
 	// timeShowingEffect s.
@@ -174,7 +174,7 @@ public class EnemyTests : GameTest
 		return visited;
 	}
 
-	// J17: a patrol walks its points once, in a loop, or back and forth.
+	// A patrol walks its points once, in a loop, or back and forth.
 	[Fact]
 	public void PatrolWalksItsPointsOnceLoopOrPingPong ()
 	{
@@ -191,7 +191,7 @@ public class EnemyTests : GameTest
 		}
 	}
 
-	// J15, J17: the agent's bacon bomb makes a thug that saw it ignore it and shuttle fast over 2
+	// The agent's bacon bomb makes a thug that saw it ignore it and shuttle fast over 2
 	// units for the bomb's "Funcion" seconds, then the thug goes on with its patrol.
 	[Fact]
 	public void BaconBombMakesThePatrolShuttleThenResume ()
@@ -221,7 +221,7 @@ public class EnemyTests : GameTest
 		Assert.Equal (new [] { 0, 1 }, Walk (thug, points, 10f));
 	}
 
-	// J17: an enemy with another's back 2 units ahead waits until the way is clear.
+	// An enemy with another's back 2 units ahead waits until the way is clear.
 	[Fact]
 	public void PatrolWaitsForAnEnemyAhead ()
 	{
@@ -236,7 +236,7 @@ public class EnemyTests : GameTest
 		Assert.True (walker.transform.position.z > 9);
 	}
 
-	// J19: a pistol hit shows the health bar; the knife kill plays the knife death and its sound,
+	// A pistol hit shows the health bar; the knife kill plays the knife death and its sound,
 	// counts the kill and the score, spawns the enemy's VFX, takes the body out of vision, and
 	// destroys the enemy's parent 4 s later, which takes the VFX back.
 	[Fact]
@@ -298,7 +298,7 @@ public class EnemyTests : GameTest
 		Assert.False (root);
 	}
 
-	// J23: the electric floor hurts the agent standing on it; hacked (_Time > 0) it hurts the enemy
+	// The electric floor hurts the agent standing on it; hacked (_Time > 0) it hurts the enemy
 	// on it instead, electrocuting it, and sets achievement 14.
 	[Fact]
 	public void ElectricFloorHurtsTheAgentOrWhileHackedTheEnemy ()

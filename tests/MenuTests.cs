@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J2–J8, J11, J26: splash, movies, loading tips, campaign, level select, elevator, options, credits, score screens, scenery.</summary>
+/// <summary>Splash, movies, loading tips, campaign, level select, elevator, options, credits, score screens, scenery.</summary>
 public class MenuTests : GameTest
 {
 	static T Add<T> (GameObject go) where T : Component

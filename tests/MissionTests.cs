@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J20 (assassination), J21 (demolition), J22 (mission failed) and J24 (tutorial).</summary>
+/// <summary>Assassination, demolition, mission failed and the tutorial.</summary>
 public class MissionTests : GameTest
 {
 	/// <summary>A level scene: the save built, the level's id and name, its MissionAccomplished.</summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1 (save setup at launch) and J9 (store: buy and upgrade).</summary>
+/// <summary>The save set up at launch, and the store: buy and upgrade.</summary>
 public class SaveTests : GameTest
 {
 	[Fact]

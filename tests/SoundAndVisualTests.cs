@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J25 (sound) and J27 (small visual scripts).</summary>
+/// <summary>Sound, and the small visual scripts.</summary>
 public class SoundAndVisualTests : GameTest
 {
 	/// <summary>AudioLibrary's tables outlive scenes (its Awake runs once a process): each test loads them afresh.</summary>
