@@ -25,12 +25,12 @@ class Program
 		for (int frame = 0; frame < 10000 && Application.loadedLevelName != intro.nextScene; frame++)
 			EngineLoop.Frame (1f / 30f);
 
-		GameManager aa = GameManager.AA;
+		GameManager save = GameManager.AA;
 		Console.WriteLine ("Scene loaded:  " + Application.loadedLevelName + " after " + Time.time.ToString ("0.0") + " s");
 		Console.WriteLine ("Quality level: " + QualitySettings.GetQualityLevel ());
-		Console.WriteLine ("Weapons:       " + string.Join (", ", aa.Weapons.Select (w => w.WeaponName)));
-		Console.WriteLine ("Levels:        " + aa.Levels.Count + " (" + aa.Levels.Count (l => l.LevelComplete) + " complete)");
-		Console.WriteLine ("Coins:         " + aa.MagnifiCENTS);
+		Console.WriteLine ("Weapons:       " + string.Join (", ", save.Weapons.Select (w => w.WeaponName)));
+		Console.WriteLine ("Levels:        " + save.Levels.Count + " (" + save.Levels.Count (l => l.LevelComplete) + " complete)");
+		Console.WriteLine ("Coins:         " + save.MagnifiCENTS);
 		Console.WriteLine ("Saved in:      " + PlayerPrefs.path);
 	}
 }

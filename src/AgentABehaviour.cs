@@ -1057,7 +1057,7 @@ public class AgentABehaviour : MonoBehaviour
     /// Holds the agent until the target is within weapon range, then engages. If it gets more than
     /// 15 units away on the ground plane, the hold stops and the agent can move again.
     /// </summary>
-    IEnumerator CheckRangePlayer(Transform _target, float _visionRange)
+    IEnumerator CheckRangePlayer(Transform _target, float _attackRange)
     {
 
         while (true)
@@ -1069,7 +1069,7 @@ public class AgentABehaviour : MonoBehaviour
                 pathFollower.canMove = true;
                 yield break;
             }
-            if (dist > _visionRange)
+            if (dist > _attackRange)
             {
                 pathFollower.enabled = false;
                 pathFollower.canMove = false;
@@ -1091,10 +1091,10 @@ public class AgentABehaviour : MonoBehaviour
     /// </summary>
     IEnumerator RoundPosition()
     {
-        Vector3 temp = new Vector3(Mathf.Round(transform.localPosition.x), transform.position.y, Mathf.Round(transform.localPosition.z));
-        while (temp.x != transform.localPosition.x || temp.z != transform.localPosition.z)
+        Vector3 roundedPosition = new Vector3(Mathf.Round(transform.localPosition.x), transform.position.y, Mathf.Round(transform.localPosition.z));
+        while (roundedPosition.x != transform.localPosition.x || roundedPosition.z != transform.localPosition.z)
         {
-            transform.localPosition = Vector3.Lerp(transform.localPosition, temp, Time.deltaTime * 5);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, roundedPosition, Time.deltaTime * 5);
             yield return null;
         }
     }

@@ -26,7 +26,7 @@ public class AimTarget : MonoBehaviour {
 	void RotateToTarget ()
 	{
 		Vector3 target = new Vector3();
-		Vector3 localPos = new Vector3();
+		Vector3 aimPoint = new Vector3();
 		// With no target, the point stays at the origin and the object faces (0, 1, 0).
 		if(iPLayer){
 			if(player.GetComponent<AgentABehaviour>().Target){
@@ -37,8 +37,8 @@ public class AimTarget : MonoBehaviour {
 				target = player.GetComponent<VisionAgent>().Target.position;
 			}
 		}
-		localPos = new Vector3(target.x, 1, target.z);
-		relativePos = localPos - transform.position;
+		aimPoint = new Vector3(target.x, 1, target.z);
+		relativePos = aimPoint - transform.position;
 		rotation = Quaternion.LookRotation(relativePos);
 		transform.rotation = rotation;
 	}

@@ -25,22 +25,22 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
         int index = (int) (Time.time * fps);
         index = index % totalCells;
 
-        float size = 1.0f / colCount;
-        float _size = 1.0f / rowCount;
+        float cellWidth = 1.0f / colCount;
+        float cellHeight = 1.0f / rowCount;
 
-        Vector2 vOffsetSSCell = new Vector2(size, _size);
+        Vector2 cellSize = new Vector2(cellWidth, cellHeight);
         int uIndex = index % colCount;
         int vIndex = index / colCount;
 
         // UV origin is bottom-left, so rows count down from the top. With 4 rows, row 0 cell 0
         // gives 1 - 0.25 = 0.75.
-        float offsetY = 1.0f - vOffsetSSCell.y - (vIndex + rowNumber) * vOffsetSSCell.y;
-        float offsetX = (uIndex + colNumber) * vOffsetSSCell.x;
+        float offsetY = 1.0f - cellSize.y - (vIndex + rowNumber) * cellSize.y;
+        float offsetX = (uIndex + colNumber) * cellSize.x;
 
         Vector2 vOffset = new Vector2(offsetX, offsetY);
 
         // Renderer.material works on this renderer's own material copy.
         GetComponent<Renderer>().material.SetTextureOffset("_MainTex", vOffset);
-        GetComponent<Renderer>().material.SetTextureScale("_MainTex", vOffsetSSCell);
+        GetComponent<Renderer>().material.SetTextureScale("_MainTex", cellSize);
     }
 }

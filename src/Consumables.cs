@@ -53,12 +53,12 @@ public class Consumables : MonoBehaviour {
     /// Polls every frame until layer 0's current animation passes its halfway point, then swaps the
     /// rayban and mask once, so the swap lands mid-gesture.
     /// </summary>
-    IEnumerator SetMask(bool flag) {
+    IEnumerator SetMask(bool putOn) {
         while (true)
         {
             if (agentABehaviour.animator.GetCurrentAnimatorStateInfo(0).normalizedTime > 0.5f)
             {
-                if (flag)
+                if (putOn)
                 {
                     rayban.SetActive(false);
                     thugMask.SetActive(true);

@@ -13,18 +13,18 @@ public class CountPlantedBombs : MonoBehaviour
 	
 	public void BombsPlanted()
 	{
-		int cont = 0;
+		int plantedCount = 0;
 		foreach(Demolicion item in countBombs)
 		{
 			if(item.bombPlanted)
 			{
-				cont ++;	
+				plantedCount ++;	
 			}	
 		}
 		
 		// Runs on every call. With no child bombs, 0 equals 0 and the mission counts as
 		// accomplished at once.
-		if(cont == countBombs.Length)
+		if(plantedCount == countBombs.Length)
 		{
 			Debug.Log("All Bombs Planted");
 			GameAudioManager.Play2D(allReady);

@@ -11,7 +11,7 @@ public class ElevatorManager : MonoBehaviour {
 
     public List<GameObject> levels;
 
-    float value;
+    float elevatorFloor;
 
     bool loading;
 
@@ -21,20 +21,20 @@ public class ElevatorManager : MonoBehaviour {
 	void Start () {
         DataManager.Load();
 
-        int cont = 0;
+        int levelNumber = 0;
 
 	    foreach(GameObject go in levels)
         {
             // Object names are level numbers, and int.Parse throws on any other name. Level n
             // unlocks only if Levels[n-1] is complete. Locked objects are renamed -1, so a click
             // on them is ignored.
-            cont = int.Parse(go.name);
+            levelNumber = int.Parse(go.name);
 
-            Debug.Log(cont);
+            Debug.Log(levelNumber);
 
-            if (cont>0)
+            if (levelNumber>0)
             {
-                if (GameManager.AA.Levels[cont - 1].LevelComplete)
+                if (GameManager.AA.Levels[levelNumber - 1].LevelComplete)
                 {
                     go.renderer.material.color = active;
                 }
@@ -51,8 +51,8 @@ public class ElevatorManager : MonoBehaviour {
 	void Update () {
 
         // The loading flag makes the save and scene load happen only once while this branch keeps
-        // running. Level 0 loads at once because value starts at 0.
-        if (levelToLoad >= 0 && value>=levelToLoad)
+        // running. Level 0 loads at once because elevatorFloor starts at 0.
+        if (levelToLoad >= 0 && elevatorFloor>=levelToLoad)
         {
             if (!loading)
             {
@@ -68,8 +68,8 @@ public class ElevatorManager : MonoBehaviour {
         {
             // Speed scales with the level, so travel time stays near constant: level 5 moves 1.5
             // units/s and arrives in about 3.3 s.
-            value += Time.deltaTime*levelToLoad * 0.3f;
-            elevador.renderer.material.SetTextureOffset("_LightMap", new Vector2(0, value));
+            elevatorFloor += Time.deltaTime*levelToLoad * 0.3f;
+            elevador.renderer.material.SetTextureOffset("_LightMap", new Vector2(0, elevatorFloor));
             return;
         }
 

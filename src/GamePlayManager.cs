@@ -58,12 +58,12 @@ public class GamePlayManager : MonoBehaviour
 			if (p.name == "Floors" || p.name.Contains ("_Avoid"))
 				continue;
 
-			GameObject cube = GameObject.CreatePrimitive (PrimitiveType.Sphere);
-			cube.name = "Path" + i;
-			cube.transform.parent = root.transform;
-			cube.transform.position = p.position;
-			cube.renderer.material = material;
-			cube.layer = LayerMask.NameToLayer ("GrenadePath");
+			GameObject node = GameObject.CreatePrimitive (PrimitiveType.Sphere);
+			node.name = "Path" + i;
+			node.transform.parent = root.transform;
+			node.transform.position = p.position;
+			node.renderer.material = material;
+			node.layer = LayerMask.NameToLayer ("GrenadePath");
 			i++;
 		}
 

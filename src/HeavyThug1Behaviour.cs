@@ -139,8 +139,8 @@ public class HeavyThug1Behaviour : EnemyBehavoiur
 	void Shoot()
 	{
 		Base_Weapon baseWeapon = weapon.GetComponent<WeaponManager>().base_weapon;
-		Vector3 targetDirecction = Vision.Target.position;
-		Vector3 shootDirection = (targetDirecction - baseWeapon.ShootPoint.position).normalized;
+		Vector3 targetPosition = Vision.Target.position;
+		Vector3 shootDirection = (targetPosition - baseWeapon.ShootPoint.position).normalized;
 
 		if (baseWeapon.effectName != null)
 		{

@@ -117,20 +117,20 @@ public class HeavyThug2Behaviour : EnemyBehavoiur {
 
     private void Hit()
     {
-        float s = 0;
+        float damage = 0;
         if (ApplyRushDamage)
         {
            // Rush hits read Attack2_Damage and plain hits read Attack1_Damage for this level and
            // enemy.
-           s = GameManager.AA.Levels[GameManager.AA.ActualLevelID].EnemyValues[EnemyName]["Attack2_Damage"];
+           damage = GameManager.AA.Levels[GameManager.AA.ActualLevelID].EnemyValues[EnemyName]["Attack2_Damage"];
         } else
         {
-            s = GameManager.AA.Levels[GameManager.AA.ActualLevelID].EnemyValues[EnemyName]["Attack1_Damage"];
+            damage = GameManager.AA.Levels[GameManager.AA.ActualLevelID].EnemyValues[EnemyName]["Attack1_Damage"];
         }
         
         // DontRequireReceiver lets targets without any of these handlers ignore the message.
         Vision.Target.gameObject.SendMessage("DieIdentify", 0, SendMessageOptions.DontRequireReceiver);
-        Vision.Target.gameObject.SendMessage("ApplyDamage", s, SendMessageOptions.DontRequireReceiver);
+        Vision.Target.gameObject.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
         Vision.Target.gameObject.SendMessage("SetWhoHurtMe", "Melee", SendMessageOptions.DontRequireReceiver);
         ApplyRushDamage = false;
         

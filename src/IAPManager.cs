@@ -76,7 +76,7 @@ public class IAPManager : MonoBehaviour {
 	}
 
 	void FacebookShare(GameObject button){
-		Dictionary<string,string> variable = new Dictionary<string, string>(){
+		Dictionary<string,string> shareParameters = new Dictionary<string, string>(){
 			{"link","https://play.google.com/store/apps/details?id=com.awesome.agent"},
 			{"name","Agent Awesome"},
 			{"picture","http://www.game-studio.example/agenta/icon.png"},
@@ -84,11 +84,11 @@ public class IAPManager : MonoBehaviour {
 			{"description","The best Tactical Assassination game of the universe on Google Play. Take a look, you'll love it! ;)"}
 		};
 
-		FacebookAndroid.showDialog ("stream.publish", variable);
+		FacebookAndroid.showDialog ("stream.publish", shareParameters);
 	}
 
-	void FacebookShareStatus(bool flag){
-		if (flag) {
+	void FacebookShareStatus(bool shared){
+		if (shared) {
 			GameManager.AA.LastTimeFacebook = DateTimeExtensions.toEpochTime (System.DateTime.Now);
 			GameManager.AA.MagnifiCENTS += 200;
 			magnificents.text = GameManager.AA.MagnifiCENTS + string.Empty;

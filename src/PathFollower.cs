@@ -176,10 +176,10 @@ public class PathFollower : MonoBehaviour
 		Vector3 pos = Vector3.zero;
 		// Before the first switch, faces the first available point instead of the current target.
 		if (moved == false) {
-			PathPoint _p = target.GetFirstAvailablePoint ();
-			if (_p) {
-				Transform p = _p.gameObject.transform;
-				pos = new Vector3(p.position.x, transform.position.y, p.position.z);
+			PathPoint firstPoint = target.GetFirstAvailablePoint ();
+			if (firstPoint) {
+				Transform firstPointTransform = firstPoint.gameObject.transform;
+				pos = new Vector3(firstPointTransform.position.x, transform.position.y, firstPointTransform.position.z);
 			}
 			
 		}else {

@@ -9,7 +9,7 @@ public class TacticCameraNavigation : MonoBehaviour
 	float[] zoomLimit = new float[2] { 1, 1 };
 
 	public CameraFollow cameraFollow;
-	Vector2 dragGesture;
+	Vector2 dragDelta;
 
 	void Start ()
 	{
@@ -26,16 +26,16 @@ public class TacticCameraNavigation : MonoBehaviour
 	{
 		if(GamePlayManager.InGameScreen==InGameScreens.Tactic)
 		{
-			if (dragGesture != Vector2.zero)
+			if (dragDelta != Vector2.zero)
 			{
-				Vector3 newPosition = new Vector3(-dragGesture.x, -dragGesture.y, 0);
+				Vector3 panDelta = new Vector3(-dragDelta.x, -dragDelta.y, 0);
 				// Pan speed is scaled by 1/orthographicSize. Size 10 gives a factor of 0.5, and
 				// size 5 gives 1.
-				transform.Translate(newPosition*Time.deltaTime*(1/camera.orthographicSize)*5);
+				transform.Translate(panDelta*Time.deltaTime*(1/camera.orthographicSize)*5);
 			}
 			// The delta is consumed every frame, so panning stops as soon as OnDrag stops
 			// supplying deltas.
-			dragGesture = Vector2.zero;
+			dragDelta = Vector2.zero;
 			
 			// The pan range is zero when fully zoomed out. With a start size of 15 and a size of
 			// 5, the view can pan 10 units each way. Local y is forced to 0.
@@ -61,7 +61,7 @@ public class TacticCameraNavigation : MonoBehaviour
 	void OnDrag (DragGesture gesture)
 	{
 		if(GamePlayManager.InGameScreen==InGameScreens.Tactic)
-			dragGesture = gesture.DeltaMove;
+			dragDelta = gesture.DeltaMove;
 		else
 		{
 

@@ -87,7 +87,7 @@ public class EnemyTests : GameTest
 			// With the agent's back to them they fire twice before passing the turn.
 			Scene ();
 			AgentAt (new Vector3 (3, 0, 3), 180);
-			enemy = Enemy (type, new Vector3 (3, 0, 7), 180);
+			Enemy (type, new Vector3 (3, 0, 7), 180);
 			Play (0.5f + (type == Enemies.Turret ? 3f : BattleController.TurnDuration));
 			Assert.Equal (50 - 2 * (int)Value (type, "Attack1_Damage"), GameManager.AA.Player.ActualHP);
 		}
@@ -244,7 +244,7 @@ public class EnemyTests : GameTest
 	{
 		Camera cam = new GameObject ("Camera").AddComponent<Camera> ();
 		cam.tag = "MainCamera";
-		VFXManager vfx = Place<VFXManager> ("GenericThug", v => v.properties = new List<VFXManager.props> {
+		Place<VFXManager> ("GenericThug", v => v.properties = new List<VFXManager.props> {
 			new VFXManager.props { prefabVFX = new GameObject ("Blood").transform, weapons = new List<VFXManager.Weapons_Type> { VFXManager.Weapons_Type.ThrowingKnife } }
 		}, GameObject.Find ("VFXManager").transform);
 		GameObject bar = new GameObject ("Bar");
