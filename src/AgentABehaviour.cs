@@ -482,7 +482,7 @@ public class AgentABehaviour : MonoBehaviour
         GameManager.AA.Player.ActualHP += value;
         // HP is capped by the HP skill of weapon entry 12. Example: 80 + 50 with a cap of 100
         // gives 100.
-        GameManager.AA.Player.ActualHP = Mathf.Min(GameManager.AA.Player.ActualHP, (int)GameManager.AA.Weapons[12].WeaponSkils["HP"]);
+        GameManager.AA.Player.ActualHP = Mathf.Min(GameManager.AA.Player.ActualHP, GameManager.AA.Weapons[12].WeaponSkils["HP"]);
 
         PlayerAudioManager.Play2D("HealthKit");
         GameObject fx = PoolManager.Pools["Particles"].Spawn("HealthKitFX", transform.position, Quaternion.identity);
@@ -903,7 +903,7 @@ public class AgentABehaviour : MonoBehaviour
                                 // point or a wall blocks the line to it. In those cases the turn
                                 // ends instead.
                                 if (RoundVector(target.position, 2.0f) != new Vector3(pathFollower.Target.transform.position.x, 0, pathFollower.Target.transform.position.z) &&
-                                      !Physics.Linecast(transform.position, new Vector3(pathFollower.Target.transform.position.x, 0, pathFollower.Target.transform.position.z), (int)vision.toViewMask))
+                                      !Physics.Linecast(transform.position, new Vector3(pathFollower.Target.transform.position.x, 0, pathFollower.Target.transform.position.z), vision.toViewMask))
                                 {
                                     fighting = false;
                                     runAway = true;
@@ -1050,7 +1050,7 @@ public class AgentABehaviour : MonoBehaviour
     public void AddHealth(int _health)
     {
         GameManager.AA.Player.ActualHP += _health;
-        GameManager.AA.Player.ActualHP = Mathf.Clamp(GameManager.AA.Player.ActualHP, 0, (int)GameManager.AA.Weapons[12].WeaponSkils["HP"]);
+        GameManager.AA.Player.ActualHP = Mathf.Clamp(GameManager.AA.Player.ActualHP, 0, GameManager.AA.Weapons[12].WeaponSkils["HP"]);
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ public class CountPlantedBombs : MonoBehaviour
 	
 	void Start () 
 	{
-		countBombs = transform.GetComponentsInChildren<Demolicion>() as Demolicion[];
+		countBombs = transform.GetComponentsInChildren<Demolicion>();
 	}
 	
 	public void BombsPlanted()

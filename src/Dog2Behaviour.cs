@@ -228,7 +228,7 @@ public class Dog2Behaviour : EnemyBehavoiur {
 		// The cause is set before ApplyDamage so that the dog's own death is recorded as an
 		// explosion.
 		WhoHurtMe = "Explosion";
-		ApplyDamage((int) 100);
+		ApplyDamage(100);
 		
 	}	
 
