@@ -850,7 +850,7 @@ public class AgentABehaviour : MonoBehaviour
             return;
 
 
-        // 2 HARÄ? LERP HACIA ENEMIGO            
+        // 2 HARÁ LERP HACIA ENEMIGO            
         // LOOKROTATION --> ENEMIGO RELATIVO
         Vector3 relativePosition = target.position - transform.position;
         Quaternion rotation = Quaternion.LookRotation(relativePosition);
