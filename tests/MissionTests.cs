@@ -182,7 +182,7 @@ public class MissionTests : GameTest
 		CountPlantedBombs bombs = Place<CountPlantedBombs> ("Bombs");
 		EngineLoop.Frame (0.05f);
 
-		Hit (target, 6, "Garrote");
+		Hit (target, 4, "Garrote");
 		EngineLoop.Run (5f);
 		Assert.False (MissionAccomplished.showWinWindow);
 
@@ -211,7 +211,7 @@ public class MissionTests : GameTest
 		Place<Timer> ("Clock", t => t.levelTime = 1f);
 		ObjectiveBehaviour target = Objective ();
 		EngineLoop.Frame (0.05f);
-		Hit (target, 6, "Garrote");
+		Hit (target, 4, "Garrote");
 		EngineLoop.Run (4.2f);
 		Assert.True (MissionAccomplished.showLoseWindow);
 		Assert.False (MissionAccomplished.showWinWindow);
