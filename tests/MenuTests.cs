@@ -5,11 +5,6 @@ using Xunit;
 /// <summary>Splash, movies, loading tips, campaign, level select, elevator, options, credits, score screens, scenery.</summary>
 public class MenuTests : GameTest
 {
-	static T Add<T> (GameObject go) where T : Component
-	{
-		return go.AddComponent<T> ();
-	}
-
 	static GameManager Saved ()
 	{
 		GameManager.AA = new GameManager ();
@@ -72,7 +67,7 @@ public class MenuTests : GameTest
 		loading.SetActive (false);
 		AudioClip dialog = new AudioClip ("Surprise", 4f);
 		VideoStream video = Place<VideoStream> ("Video", s => {
-			Add<AudioSource> (s.gameObject);
+			s.gameObject.AddComponent<AudioSource> ();
 			s.movie = "Ending.mp4";
 			s.endingVideo = true;
 			s.logo = logo;
@@ -94,8 +89,8 @@ public class MenuTests : GameTest
 	[Fact]
 	public void LoadingScreensShowATipFromTheTable ()
 	{
-		UILabel first = Place<RandomLoadingMessage> ("Tip", s => Add<UILabel> (s.gameObject)).GetComponent<UILabel> ();
-		UILabel second = Place<RandomLoadingMessage> ("Tip", s => Add<UILabel> (s.gameObject)).GetComponent<UILabel> ();
+		UILabel first = Place<RandomLoadingMessage> ("Tip", s => s.gameObject.AddComponent<UILabel> ()).GetComponent<UILabel> ();
+		UILabel second = Place<RandomLoadingMessage> ("Tip", s => s.gameObject.AddComponent<UILabel> ()).GetComponent<UILabel> ();
 		EngineLoop.Frame (0.05f);
 
 		Assert.Contains (first.text, LoadingMessages.InfoEnglish.Values);
@@ -114,7 +109,7 @@ public class MenuTests : GameTest
 
 		Application.loadedLevelName = "[4]Campaign";
 		LastLevel resume = Place<LastLevel> ("UI-Play");
-		UISprite face = Place<CampaignFaces> ("Face", s => Add<UISprite> (s.gameObject)).GetComponent<UISprite> ();
+		UISprite face = Place<CampaignFaces> ("Face", s => s.gameObject.AddComponent<UISprite> ()).GetComponent<UISprite> ();
 		EngineLoop.Frame (0.05f);
 		Assert.Equal ("Level_DM_0", Saved ().LastLevel);
 		Assert.Equal ("0", face.spriteName);
@@ -156,18 +151,18 @@ public class MenuTests : GameTest
 	{
 		GameManager.AA.LastScene = "[5]LevelSelect";
 		GameManager.AA.ActualLevelID = 7;
-		UISprite face = Place<CampaignFaces> ("Face", s => Add<UISprite> (s.gameObject)).GetComponent<UISprite> ();
+		UISprite face = Place<CampaignFaces> ("Face", s => s.gameObject.AddComponent<UISprite> ()).GetComponent<UISprite> ();
 		EngineLoop.Frame (0.05f);
 		Assert.Equal ("7", face.spriteName);
 
 		GameManager.AA.ActualLevelID = 0;
-		CampaignFaces tutorial = Place<CampaignFaces> ("Face", s => Add<UISprite> (s.gameObject));
+		CampaignFaces tutorial = Place<CampaignFaces> ("Face", s => s.gameObject.AddComponent<UISprite> ());
 		EngineLoop.Frame (0.05f);
 		Assert.False (tutorial.gameObject.activeSelf);
 
 		GameManager.AA.LastScene = "[3]MainMenu";
 		GameManager.AA.LastLevel = "LevelAA_3";
-		UISprite unmatched = Place<CampaignFaces> ("Face", s => Add<UISprite> (s.gameObject).spriteName = "5").GetComponent<UISprite> ();
+		UISprite unmatched = Place<CampaignFaces> ("Face", s => s.gameObject.AddComponent<UISprite> ().spriteName = "5").GetComponent<UISprite> ();
 		EngineLoop.Frame (0.05f);
 		Assert.Equal ("5", unmatched.spriteName);
 	}
@@ -175,9 +170,9 @@ public class MenuTests : GameTest
 	static LevelToLoad LevelButton (int i)
 	{
 		return Place<LevelToLoad> ("UI-ButtonLevel" + i, s => {
-			Add<UISprite> (s.gameObject).color = Color.black;
-			Add<BoxCollider> (s.gameObject);
-			Add<LevelSelect> (s.gameObject);
+			s.gameObject.AddComponent<UISprite> ().color = Color.black;
+			s.gameObject.AddComponent<BoxCollider> ();
+			s.gameObject.AddComponent<LevelSelect> ();
 			s.LoadData = true;
 		});
 	}
@@ -204,7 +199,7 @@ public class MenuTests : GameTest
 		Assert.Equal (1, Saved ().ActualLevelID);
 		Assert.Equal ("[4]Campaign", Application.loadedLevelName);
 		// The campaign shows and plays the level chosen.
-		UISprite face = Place<CampaignFaces> ("Face", s => Add<UISprite> (s.gameObject)).GetComponent<UISprite> ();
+		UISprite face = Place<CampaignFaces> ("Face", s => s.gameObject.AddComponent<UISprite> ()).GetComponent<UISprite> ();
 		LastLevel play = Place<LastLevel> ("UI-Play");
 		EngineLoop.Frame (0.05f);
 		Assert.Equal ("1", face.spriteName);
@@ -236,7 +231,7 @@ public class MenuTests : GameTest
 		Launch ();
 		GameManager.AA.Levels [0].LevelComplete = true;
 		DataManager.Save ();
-		Camera cam = Add<Camera> (new GameObject ("Camera"));
+		Camera cam = new GameObject ("Camera").AddComponent<Camera> ();
 		cam.tag = "MainCamera";
 		GameObject one = GameObject.CreatePrimitive (PrimitiveType.Cube), two = GameObject.CreatePrimitive (PrimitiveType.Cube);
 		one.name = "1";
@@ -244,9 +239,9 @@ public class MenuTests : GameTest
 		one.transform.position = new Vector3 (0, 0, 10);
 		two.transform.position = new Vector3 (0, 3, 10);
 		GameObject car = new GameObject ("Elevador");
-		Add<MeshRenderer> (car);
+		car.AddComponent<MeshRenderer> ();
 		Place<ElevatorManager> ("Elevator", s => {
-			Add<AudioSource> (s.gameObject);
+			s.gameObject.AddComponent<AudioSource> ();
 			s.active = Color.green;
 			s.locked = Color.red;
 			s.selected = Color.yellow;
@@ -333,9 +328,9 @@ public class MenuTests : GameTest
 
 		EngineLoop.Reset ();
 		Application.LoadLevel ("[4]Campaign");
-		UILabel score = Place<GetLevelScore> ("Score", s => Add<UILabel> (s.gameObject)).GetComponent<UILabel> ();
-		UILabel earned = Place<ExchangeScoreCoins> ("Earned", s => Add<UILabel> (s.gameObject)).GetComponent<UILabel> ();
-		UILabel coins = Place<GetPlayerCoins> ("Coins", s => Add<UILabel> (s.gameObject)).GetComponent<UILabel> ();
+		UILabel score = Place<GetLevelScore> ("Score", s => s.gameObject.AddComponent<UILabel> ()).GetComponent<UILabel> ();
+		UILabel earned = Place<ExchangeScoreCoins> ("Earned", s => s.gameObject.AddComponent<UILabel> ()).GetComponent<UILabel> ();
+		UILabel coins = Place<GetPlayerCoins> ("Coins", s => s.gameObject.AddComponent<UILabel> ()).GetComponent<UILabel> ();
 		EngineLoop.Frame (0.05f);
 
 		// A coin for every 5 points.
